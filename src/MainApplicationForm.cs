@@ -101,6 +101,8 @@ namespace WindowsApplication1
             // Zet de interface op.
             this.InitializeComponent();
 
+            this.updateDeInterface();
+
             // Als deze programma bedoeld is als presentatiescherm, zet dan ook een ander bericht op.
             if (eig.getPresentatieModus())
             {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using Helper;
 using System.IO;
 
 namespace WindowsApplication1
