@@ -80,13 +80,13 @@ namespace WindowsApplication1
             this.dataGridView1.Columns.Add(new DataGridViewTextBoxColumn() { Name = "Sleutelwoord", HeaderText = "Sleutelwoord" });
             this.dataGridView1.Columns.Add(new DataGridViewTextBoxColumn() { Name = "Stamklassen", HeaderText = "Stamklassen",
                 AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
-            this.dataGridView1.Columns.Add(new DataGridViewCheckBoxColumn() { Name = "VervangLessenTonen", HeaderText = "Vervanging tonen", Width = 70 });
-            this.dataGridView1.Columns.Add(new DataGridViewCheckBoxColumn() { Name = "VervallenLessenTonen", HeaderText = "Vervallen tonen", Width = 70 });
-            this.dataGridView1.Columns.Add(new DataGridViewCheckBoxColumn() { Name = "AfdelingenVerwijderen", HeaderText = "Afdeling verwijderen", Width = 70 });
-            this.dataGridView1.Columns.Add(new DataGridViewCheckBoxColumn() { Name = "LegeSheetToestaan", HeaderText = "Lege sheet toestaan", Width = 70 });
+            this.dataGridView1.Columns.Add(new DataGridViewCheckBoxColumn() { Name = "VervangLessenTonen", HeaderText = "Vervanging tonen", Width = 120 });
+            this.dataGridView1.Columns.Add(new DataGridViewCheckBoxColumn() { Name = "VervallenLessenTonen", HeaderText = "Vervallen tonen", Width = 120 });
+            this.dataGridView1.Columns.Add(new DataGridViewCheckBoxColumn() { Name = "AfdelingenVerwijderen", HeaderText = "Afdeling verwijderen", Width = 120 });
+            this.dataGridView1.Columns.Add(new DataGridViewCheckBoxColumn() { Name = "LegeSheetToestaan", HeaderText = "Lege sheet toestaan", Width = 120 });
             this.dataGridView1.Location = new System.Drawing.Point(13, 66);
             this.dataGridView1.Name = "dataGridView1";
-            this.dataGridView1.Size = new System.Drawing.Size(611, 261);
+            this.dataGridView1.Size = new System.Drawing.Size(795, 261);
             this.dataGridView1.TabIndex = 0;
             // 
             // OKknop
@@ -117,7 +117,7 @@ namespace WindowsApplication1
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.uitleg.Location = new System.Drawing.Point(12, 9);
             this.uitleg.Name = "uitleg";
-            this.uitleg.Size = new System.Drawing.Size(612, 39);
+            this.uitleg.Size = new System.Drawing.Size(796, 39);
             this.uitleg.TabIndex = 3;
             this.uitleg.Text = "Geef hieronder voor elk sleutelwoord de stamklassen op, gescheiden door komma's, waarvan de roosterwijzigingen op de sheets van dat sleutelwoord komen.";
             // 
@@ -125,7 +125,7 @@ namespace WindowsApplication1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(636, 368);
+            this.ClientSize = new System.Drawing.Size(820, 368);
             this.Controls.Add(this.dataGridView1);
             this.Controls.Add(this.uitleg);
             this.Controls.Add(this.annuleerKnop);
