@@ -571,6 +571,8 @@ namespace WindowsApplication1
             }
             // Sluit de presentatie door op null te zetten.
             this.provisieUniverse.Presentatie = null;
+            // -1 marks "no selection" for changeSelectedSlide and removeSlide.
+            Presentation.active_sheet = -1;
             this.sheetControlPanel.PresentatieReference = this.provisieUniverse.Presentatie;
             this.sheetControlPanel.UpdateDeContainer();
             this.sheetPreview.ChangeSheetToPreview(null);
@@ -662,9 +664,8 @@ namespace WindowsApplication1
             else
             {
                 // The new sheet goes right after the selected one and becomes active. With sheet 2
-                // selected it is inserted at 3, and active_sheet moves from 2 to 3. This relies on
-                // active_sheet matching Index_Selected.
-                int ind_sel = this.sheetControlPanel.Index_Selected;
+                // selected it is inserted at 3, and active_sheet moves from 2 to 3.
+                int ind_sel = Presentation.active_sheet;
                 this.provisieUniverse.Presentatie.voegSheetToeAanPresentatieOpIndex(
                     new Sheet(TITELNIEUWESHEET, NAAMNIEUWESHEET, new List<List<string>>(0), new List<string>(0)), ind_sel + 1);
                 Presentation.active_sheet++;

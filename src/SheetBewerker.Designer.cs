@@ -101,6 +101,7 @@ namespace WindowsApplication1
 	        // 
             this.wijzigingenRechtermuisMenuItem.Text = "Invoegen";
             this.wijzigingenRechtermuisMenuItem.Index = 0;
+            this.wijzigingenRechtermuisMenuItem.Click += new System.EventHandler(this.invoegen_Click);
             // 
             // roosterwijzigingenGrid
             // 

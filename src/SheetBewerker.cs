@@ -64,6 +64,12 @@ namespace WindowsApplication1
             this.Close();
         }
 
+        // Voegt een lege regel in op de regel van de geselecteerde cel.
+        private void invoegen_Click(Object sender, EventArgs e)
+        {
+            roosterwijzigingenGrid.Rows.Insert(roosterwijzigingenGrid.CurrentCellAddress.Y, 1);
+        }
+
         private void annulerenKnop_Click(Object sender, EventArgs e)
         {
             geannuleerd = true;

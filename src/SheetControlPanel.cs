@@ -106,10 +106,11 @@ namespace WindowsApplication1
                        sh.Selected = true;
                    }
 
-                   // Selection runs on GotFocus, so a thumbnail only reacts when it receives
-                   // focus.
+                   // Selection runs on GotFocus, and on Click too: under Mono a click does not
+                   // move the focus once a focused thumbnail has been removed.
                    EventHandler e1 = new System.EventHandler(this.SheetControl_GotFocus);
                    sh.GotFocus += e1;
+                   sh.Click += e1;
                    this.Controls.Add(sh);
 
                }
@@ -142,6 +143,8 @@ namespace WindowsApplication1
             // The parent is repainted with its children so every thumbnail redraws its white or
             // grey state at once, not only the clicked one.
             this.Parent.Invalidate(true);
+            // Mono invalidates only the direct children, so the thumbnails are invalidated here.
+            this.Invalidate(true);
             this.Parent.Update();
             
             
