@@ -150,17 +150,17 @@ namespace WindowsApplication1
                                             this.presentatieEigenschappen.Ondermarge = Int32.Parse(n2.InnerText);
                                         }
 
-                                        if (n2.LocalName == "LINKERMARGE")
+                                        if (n2.LocalName == "LINKERMARGESLIDES")
                                         {
                                             this.presentatieEigenschappen.Linkermarge = Int32.Parse(n2.InnerText);
                                         }
 
-                                        if (n2.LocalName == "RECHTERMARGE")
+                                        if (n2.LocalName == "RECHTERMARGESLIDES")
                                         {
                                             this.presentatieEigenschappen.Rechtermarge = Int32.Parse(n2.InnerText);
                                         }
 
-                                        if (n2.LocalName == "FONTKLEUR")
+                                        if (n2.LocalName == "FONTKLEURSLIDES")
                                         {
                                             this.presentatieEigenschappen.Fontkleur = (n2.InnerText);
                                         }

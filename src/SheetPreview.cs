@@ -261,8 +261,8 @@ namespace WindowsApplication1
         }
 
         /// <summary>
-        /// The configured background image falls back to achtergrond.png in the working directory;
-        /// when neither exists, only the fill colour remains.
+        /// The configured background image falls back to achtergrond.png in the program folder,
+        /// where Importeer Achtergrond puts it; when neither exists, only the fill colour remains.
         /// </summary>
         private void tekenAchtergrond(Graphics g)
         {
@@ -270,7 +270,7 @@ namespace WindowsApplication1
             string plaatje = presentatieEigenschapen.Achtergrondplaatje;
             if (!File.Exists(plaatje))
             {
-                plaatje = "achtergrond.png";
+                plaatje = Application.StartupPath + "/achtergrond.png";
             }
 
             if (File.Exists(plaatje))

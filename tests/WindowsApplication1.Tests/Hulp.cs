@@ -102,6 +102,22 @@ namespace WindowsApplication1.Tests
             throw new InvalidOperationException("no button " + knopTekst + " on " + f.Text);
         }
 
+        // Answers Mono's open or save file dialog with a typed path.
+        public static Action<Form> Kies(string pad)
+        {
+            return f =>
+            {
+                foreach (Control c in Alle(f))
+                {
+                    if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = pad;
+                }
+                foreach (Control c in Alle(f))
+                {
+                    if (c is Button && (c.Text == "Open" || c.Text == "Save")) { ((Button)c).PerformClick(); return; }
+                }
+            };
+        }
+
         public static System.Collections.Generic.IEnumerable<Control> Alle(Control c)
         {
             foreach (Control k in c.Controls)
