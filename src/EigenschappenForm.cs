@@ -47,7 +47,7 @@ namespace WindowsApplication1
             this.ontwerpBreedte = this.getal("Ontwerpbreedte", e.getOntwerpBreedte(), 800, 1920);
             this.ontwerpHoogte = this.getal("Ontwerphoogte", e.getOntwerpHoogte(), 600, 1080);
             this.monitorNaam = this.tekst("Naam monitor", e.getMonitorNaam());
-            this.wijzigingenVraag = this.vink("Vraag over wijzigingsverdeling overslaan", e.getWijzigingenVraagNegeren());
+            this.wijzigingenVraag = this.vink("Wijzigingsvraag overslaan", e.getWijzigingenVraagNegeren());
             this.presentatieModus = this.vink("Presentatiemodus", e.getPresentatieModus());
             this.presentatieLocatie = this.tekst("Presentatielocatie", e.getPresentatieLocatie());
             this.weergaveScherm = this.getal("Scherm", e.getWeergaveScherm(), 0, 99);

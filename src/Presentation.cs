@@ -949,9 +949,8 @@ namespace WindowsApplication1
         {
             this.ontwerpbreedte = Int32.Parse(e.getOntwerpBreedte());
             this.ontwerphoogte = Int32.Parse(e.getOntwerpHoogte());
-            // WeergaveduurPerRegel is not taken from the GUI values, so it stays 0 with this
-            // constructor.
             this.weergaveduur = Int32.Parse(e.getWeergaveduurSlides());
+            this.weergaveduurPerRegel = Int32.Parse(e.getWeergaveduurRegels());
             this.fontsizeHeader = Int32.Parse(e.getFontSizeHeader());
             this.fontsizeText = Int32.Parse(e.getFontSizeContent());
             this.topmarge = Int32.Parse(e.getMargeTop());

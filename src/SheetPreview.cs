@@ -38,11 +38,12 @@ namespace WindowsApplication1
         }
 
         /// <summary>
-        /// Clicking a fullscreen preview closes whichever form is active.
+        /// Clicking a fullscreen preview closes the form it is on; the handler may be attached
+        /// several times, and after the first close no form is active any more.
         /// </summary>
         private void CloseVoorstellingDoorEropTeKlikken(object sender,EventArgs e)
         {
-            Form.ActiveForm.Close();
+            this.FindForm().Close();
         }
         
         public void SetLayoutVariables(PresentatieEigenschappen p)
