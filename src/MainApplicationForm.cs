@@ -69,6 +69,8 @@ namespace WindowsApplication1
         private ToolStripMenuItem sheetverdelerToolStripMenuItem;
         private ToolStripMenuItem presentatieComprimeren;
         private ToolStripMenuItem schrijfNaarHTML;
+        private ToolStripMenuItem zoekServerToolStripMenuItem;                  //     Wacht op een verbinding (luisteren)
+        private ToolStripMenuItem zoekClientToolStripMenuItem;                  //     Maak een verbinding (verbinden)
         
         // Interface elementen
         private SheetControlPanel sheetControlPanel;                            // Het paneel links bovenin de hoofdapplicatie
@@ -1588,6 +1590,8 @@ namespace WindowsApplication1
             this.presentatieComprimeren = new System.Windows.Forms.ToolStripMenuItem();
             this.opmerkingenImporteren = new System.Windows.Forms.ToolStripMenuItem();
             this.schrijfNaarHTML = new System.Windows.Forms.ToolStripMenuItem();
+            this.zoekServerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.zoekClientToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 
             // Hier plaatsen we de sheetpreview eerst-geen-referentie in
             this.sheetControlPanel = new WindowsApplication1.SheetControlPanel(this.sheetPreview, this.provisieUniverse.Presentatie, this.provisieUniverse.Eigenschappen);
@@ -1709,7 +1713,9 @@ namespace WindowsApplication1
             // 
             this.optiesToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.eigenschappenToolStripMenuItem,
-            this.verdeelLichtkrantOverMonitoren});
+            this.verdeelLichtkrantOverMonitoren,
+            this.zoekServerToolStripMenuItem,
+            this.zoekClientToolStripMenuItem});
             this.optiesToolStripMenuItem.Name = "optiesToolStripMenuItem";
             resources.ApplyResources(this.optiesToolStripMenuItem, "optiesToolStripMenuItem");
             // 
@@ -1724,6 +1730,18 @@ namespace WindowsApplication1
             resources.ApplyResources(this.verdeelLichtkrantOverMonitoren, "verdeelLichtkrantOverMonitoren");
             this.verdeelLichtkrantOverMonitoren.Name = "verdeelLichtkrantOverMonitoren";
             this.verdeelLichtkrantOverMonitoren.Click += new System.EventHandler(this.verdeelLichtkrantOverMonitoren_Click);
+            // 
+            // zoekServerToolStripMenuItem
+            // 
+            this.zoekServerToolStripMenuItem.Name = "zoekServerToolStripMenuItem";
+            this.zoekServerToolStripMenuItem.Text = "Wacht op Verbinding met een Scherm";
+            this.zoekServerToolStripMenuItem.Click += new System.EventHandler(this.zoekServer);
+            // 
+            // zoekClientToolStripMenuItem
+            // 
+            this.zoekClientToolStripMenuItem.Name = "zoekClientToolStripMenuItem";
+            this.zoekClientToolStripMenuItem.Text = "Test Verbinding met een Scherm";
+            this.zoekClientToolStripMenuItem.Click += new System.EventHandler(this.zoekClient);
             // 
             // beeldToolStripMenuItem
             // 
