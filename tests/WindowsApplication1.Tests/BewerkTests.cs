@@ -165,6 +165,8 @@ namespace WindowsApplication1.Tests
         {
             DrieSheets();
             Sheets[1].MijnRegels.Add(new RoosterWijziging("4H1", "EN", "3", "ABC", "101"));
+            // A file without SLIDEDATUM gives this date; the date input must take it.
+            Sheets[1].GemaaktOp = default(DateTime);
             Hulp.Universum(editor).Presentatie.setNotDirty();
             Hulp.Beantwoord(f =>
             {
@@ -174,6 +176,7 @@ namespace WindowsApplication1.Tests
             });
             Hulp.Klik(editor, "changeSlideToolStripButton");
             Assert.Equal("B", Sheets[1].Header);
+            Assert.Equal(default(DateTime), Sheets[1].GemaaktOp);
             Assert.Single(Sheets[1].MijnRegels);
             Assert.False(Hulp.Universum(editor).Presentatie.isDirty());
         }
