@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using WindowsApplication1;
@@ -56,11 +55,6 @@ namespace WindowsApplication1.Tests
             return p.Sheets.ConvertAll(s => s.Naam);
         }
 
-        static object Veld(object o, string naam)
-        {
-            return o.GetType().GetField(naam, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         [Fact]
         public void TheShowMovesToTheNextSheetForTheTimeThatSheetNeedsAndAClickEndsIt()
         {
@@ -73,8 +67,8 @@ namespace WindowsApplication1.Tests
                 FullscreenForm show = (FullscreenForm)f;
                 show.VerhoogIndexVanSheets();
                 getoond = show.sheetPreview.SheetToPreview;
-                object balk = Veld(show, "sheetProgress");
-                duur = (DateTime)Veld(balk, "m2") - (DateTime)Veld(balk, "m1");
+                object balk = Hulp.Veld<object>(show, "sheetProgress");
+                duur = Hulp.Veld<DateTime>(balk, "m2") - Hulp.Veld<DateTime>(balk, "m1");
                 Hulp.Roep(show.sheetPreview, "OnClick", EventArgs.Empty);
                 gesloten = !show.Visible;
             });
@@ -102,7 +96,7 @@ namespace WindowsApplication1.Tests
             Hulp.Beantwoord(wachten => { }, f =>
             {
                 FullscreenForm show = (FullscreenForm)f;
-                getoond = Namen((Presentation)Veld(show, "presentation"));
+                getoond = Namen(Hulp.Veld<Presentation>(show, "presentation"));
                 show.CloseVoorstellingDoorEropTeKlikken(show, EventArgs.Empty);
             });
             using (MainApplicationForm editor = Hulp.Editor())
