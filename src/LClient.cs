@@ -102,12 +102,12 @@ namespace WindowsApplication1
         }
 
         /// <summary>
-        /// Both myClient and myListener must be set by a successful ListenThenMakeMyConnection.
-        /// Stopping the listener frees the port.
+        /// myListener must be set by ListenThenMakeMyConnection; myClient stays null when listening
+        /// failed. Stopping the listener frees the port.
         /// </summary>
         public bool closeMyConnection()
         {
-            if (myClient.Connected)
+            if (myClient != null && myClient.Connected)
                 myClient.Close();
 
             myListener.Stop();

@@ -194,6 +194,7 @@ namespace WindowsApplication1
         {
             // Maak een nieuwe presentatie aan op basis van de algemene eigenschappen.
             this.provisieUniverse.Presentatie = new Presentation(null, this.provisieUniverse.Eigenschappen, true);
+            this.provisieUniverse.Presentatie.PresentatieEigenschappen = new PresentatieEigenschappen(this.provisieUniverse.Eigenschappen);
             this.sheetControlPanel.PresentatieReference = this.provisieUniverse.Presentatie;
 
             // Bereken de beelden, en zet de active_sheet op de eerst-zichtbare sheet.
@@ -325,9 +326,8 @@ namespace WindowsApplication1
             this.regelHouder = new string[splitBestand.Length][];
             for (int i = 0; i < splitBestand.Length; i++)
             {
-                string[] regelSplitter = { "\r\n" };
-                // Lines are split on "\r\n" only, and blank lines vanish. A file with bare "\n"
-                // line endings leaves each part as one long line.
+                string[] regelSplitter = { "\r\n", "\n" };
+                // Lines end in "\r\n" or a bare "\n", and blank lines vanish.
                 this.regelHouder[i] = splitBestand[i].Split(regelSplitter, StringSplitOptions.RemoveEmptyEntries);
             }
 
@@ -400,6 +400,8 @@ namespace WindowsApplication1
             
             // Maak een nieuwe presentatie uit de import.
             this.maakPresentatieUitImport();
+            // A split taken from the file served this import only; the stored split is in use again.
+            this.provisieUniverse.WijzigingsVerdeling = new WijzigingsVerdeelMatrix(this.provisieUniverse.Eigenschappen.getWijzigingVerdeling());
             
             return true;
         }
@@ -527,7 +529,7 @@ namespace WindowsApplication1
         /// Geeft eerst aan dat er opgeslagen moet worden als de huidige presentatie nog niet opgeslagen is, en 
         /// geeft dan aan of de gebruiker wil opslaan.
         /// </summary>
-        /// <returns>True als de gebruiker Annuleren niet heeft gedrukt.</returns>
+        /// <returns>True als de gebruiker Annuleren niet heeft gedrukt, en na Ja de presentatie is opgeslagen.</returns>
         private bool vraagOmOpTeSlaan()
         {
             // There is nothing to ask when there is no presentation or nothing has changed since
@@ -547,9 +549,9 @@ namespace WindowsApplication1
                 // Als er duidelijk is opgegeven dat de gebruiker wil opslaan, sla de presentatie dan op.
                 else if (opslaan == DialogResult.Yes)
                 {
-                    // The result of opslaan is not passed back, so closing goes on after this call
-                    // whether or not a file was written.
+                    // Closing goes on only when a file was written, which leaves the presentation clean.
                     this.opslaan(false);
+                    return !this.provisieUniverse.Presentatie.isDirty();
                 }
 
                 // Als de gebruiker op Nee drukt, sla niet op en ga gewoon door met afsluiten.
@@ -712,6 +714,7 @@ namespace WindowsApplication1
 
 
             this.sheetPreview.ChangeSheetToPreview(this.provisieUniverse.Presentatie.Sheets[Presentation.active_sheet]);
+            this.updateDeInterface();
         }
 
         /// <summary>
@@ -888,6 +891,7 @@ namespace WindowsApplication1
 
             // Stel de presentatie opnieuw in en return.
             this.provisieUniverse.Presentatie.setDirty();
+            this.updateDeInterface();
             if (laVie.Sheets.Count == 0)
             {
                 return;
@@ -926,8 +930,9 @@ namespace WindowsApplication1
             
             // Onthoud de naam, header en datum van 1 sheet, maak deze leeg en vul hem nog een keer opnieuw.
             string onthouden_naam   = deSheets[0].Naam;
-            // Each run keeps the name, header and date of its first sheet and is laid out again
-            // under them. The headers and dates of later sheets in the run are not kept.
+            // Each run keeps the name and date of its first sheet and is laid out again under
+            // them. A sheet that merges with nothing keeps its header; a merged run is laid out
+            // under its name, as the import does, and numbered anew when it needs more sheets.
             string onthouden_header = deSheets[0].Header;
             DateTime onthouden_date = deSheets[0].GemaaktOp;
 
@@ -972,6 +977,7 @@ namespace WindowsApplication1
                             {
                                 if (onthouden_date.Day == deSheets[s_i + 1].GemaaktOp.Day)  // Dag is gelijk,
                                 {
+                                    onthouden_header = onthouden_naam;
                                     continue;                               // Dan zijn deze twee sheets hetzelfde (en dan hoeft er niks herzet te worden)
                                 }
                             }
@@ -1003,8 +1009,8 @@ namespace WindowsApplication1
             Sheet actieveSheet = this.provisieUniverse.Presentatie.getActiveSheet();
             this.sheetPreview.ChangeSheetToPreview(actieveSheet);
 
-            this.updateDeInterface();
             this.provisieUniverse.Presentatie.setDirty();
+            this.updateDeInterface();
         }
 
         /// <summary>
@@ -1285,17 +1291,9 @@ namespace WindowsApplication1
                 return;
             }
 
-            // Als er elders moet worden opgeslagen, vergeet dan de huidige locatie.
-            if (elders)
-            {
-                // Clearing Locatie forces the file dialog below. A cancelled Save As leaves
-                // Locatie empty, so the next plain save asks for a path again and the title bar
-                // shows the presentation as not saved.
-                this.provisieUniverse.Presentatie.Locatie = "";
-            }
-
-            // Vraag om een locatiebestand als de presentatie nog niet opgeslagen is.
-            if (this.provisieUniverse.Presentatie.Locatie == "")
+            // Vraag om een locatiebestand als de presentatie nog niet opgeslagen is, of elders moet worden opgeslagen.
+            // A cancelled Save As leaves the current location as it was.
+            if (elders || this.provisieUniverse.Presentatie.Locatie == "")
             {
                 // Maak het mogelijk om te bepalen WAAR de bestanden moeten worden opgeslagen.
                 SaveFileDialog sfd = new SaveFileDialog();

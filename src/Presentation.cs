@@ -646,10 +646,20 @@ namespace WindowsApplication1
                 {
                     for (int i = 0; i < eisCheckString.Length; i++)
                     {
-                        // This is an exact, case-sensitive match against the raw sheet name,
-                        // without the doc/docent normalisation. If several keywords are equal, the
+                        // As the reader of a screen's presentation does: doc and docent stand for
+                        // Docenten, and case is ignored. If several keywords are equal, the
                         // sheet's HTML is simply assigned again, not added twice.
-                        if (eisCheckString[i] == naam)
+                        String sleutel = eisCheckString[i].ToLower();
+                        String sheetNaam = naam.ToLower();
+                        if (sleutel == "doc" || sleutel == "docent")
+                        {
+                            sleutel = "docenten";
+                        }
+                        if (sheetNaam == "doc" || sheetNaam == "docent")
+                        {
+                            sheetNaam = "docenten";
+                        }
+                        if (sleutel == sheetNaam)
                         {
                             s = this.Sheets[index].toHTMLString(tabs + "\t");
                         }

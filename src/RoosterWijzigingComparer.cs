@@ -6,8 +6,8 @@ namespace WindowsApplication1
     public class RoosterWijzigingComparer : IComparer<RoosterWijziging>
     {
         /// <summary>
-        /// Orders by teacher sort value, then by hour content, both as ordinal-free culture string
-        /// comparisons; nulls sort first.
+        /// Orders by teacher sort value as culture string comparison, then by hour content (as
+        /// numbers when both are whole numbers); nulls sort first.
         /// </summary>
         public int Compare(RoosterWijziging x, RoosterWijziging y)
         {
@@ -23,11 +23,13 @@ namespace WindowsApplication1
             if (i < 0) return -1;
             if (i > 0) return 1;
 
-            // Hour is compared as text, so "10" sorts before "9".
+            // Hours that are whole numbers compare as numbers, so "9" sorts before "10"; other
+            // hour texts compare as text.
             a = x.Uur.Content;
             b = y.Uur.Content;
 
-            i = a.CompareTo(b);
+            int uurA, uurB;
+            i = (Int32.TryParse(a, out uurA) && Int32.TryParse(b, out uurB)) ? uurA.CompareTo(uurB) : a.CompareTo(b);
             if (i < 0) return -1;
             if (i > 0) return 1;
 

@@ -67,7 +67,7 @@ namespace WindowsApplication1
         // Voegt een lege regel in op de regel van de geselecteerde cel.
         private void invoegen_Click(Object sender, EventArgs e)
         {
-            roosterwijzigingenGrid.Rows.Insert(roosterwijzigingenGrid.CurrentCellAddress.Y, 1);
+            roosterwijzigingenGrid.Rows.Insert(Math.Max(0, roosterwijzigingenGrid.CurrentCellAddress.Y), 1);
         }
 
         private void annulerenKnop_Click(Object sender, EventArgs e)

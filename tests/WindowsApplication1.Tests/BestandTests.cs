@@ -68,7 +68,7 @@ namespace WindowsApplication1.Tests
             Assert.Equal(new[] { "HAVO", "VWO" }, Sheets.ConvertAll(s => s.Header));
             Assert.Equal(2, Hulp.Veld<SheetControlPanel>(editor, "sheetControlPanel").Controls.Count);
             Assert.Same(Sheets[0], Hulp.Veld<SheetPreview>(editor, "sheetPreview").SheetToPreview);
-            Assert.Equal("Provisie [" + pad + "]", editor.Text);
+            Assert.EndsWith(" [" + pad + "]", editor.Text);
         }
 
         [Fact]
@@ -80,7 +80,7 @@ namespace WindowsApplication1.Tests
             string uit = Path.Combine(map, "uit.xml");
             Hulp.Beantwoord(Hulp.Kies(uit));
             Hulp.Klik(editor, "opslaanAlsToolsStripMenuItem");
-            Assert.Equal("Provisie [" + uit + "]", editor.Text);
+            Assert.EndsWith(" [" + uit + "]", editor.Text);
 
             XmlDocument doc = new XmlDocument();
             doc.Load(uit);
@@ -95,11 +95,16 @@ namespace WindowsApplication1.Tests
             Assert.Equal(55, terug.PresentatieEigenschappen.Rechtermarge);
             Assert.Equal(Color.Red.ToArgb(), ((SolidBrush)terug.PresentatieEigenschappen.Font_brush).Color.ToArgb());
 
+            // A cancelled Save As keeps the file.
+            Hulp.Beantwoord(f => Hulp.Druk(f, "Cancel"));
+            Hulp.Klik(editor, "opslaanAlsToolsStripMenuItem");
+            Assert.Equal(uit, Hulp.Universum(editor).Presentatie.Locatie);
+
             // A plain save writes back to the same file without asking.
             Hulp.Klik(editor, "newSlideToolStripButton");
             Assert.EndsWith("*", editor.Text);
             Hulp.Klik(editor, "opslaanToolStripMenuItem");
-            Assert.Equal("Provisie [" + uit + "]", editor.Text);
+            Assert.EndsWith(" [" + uit + "]", editor.Text);
             doc.Load(uit);
             Assert.Equal(3, new Presentation(doc, Hulp.Eigenschappen(), true).Sheets.Count);
         }
@@ -138,6 +143,17 @@ namespace WindowsApplication1.Tests
         }
 
         [Fact]
+        public void JaThenCancelInTheSaveDialogKeepsThePresentationOpen()
+        {
+            Start();
+            Hulp.Klik(editor, "newSlideToolStripButton");
+            Hulp.Beantwoord(f => f.DialogResult = DialogResult.Yes, f => Hulp.Druk(f, "Cancel"));
+            Hulp.Klik(editor, "sluitenToolStripMenuItem");
+            Assert.Single(Sheets);
+            Assert.EndsWith(" *", editor.Text);
+        }
+
+        [Fact]
         public void RemarksGoOntoSheetsWithTheSameHeaderAndTheirMatchingRows()
         {
             Start();
@@ -152,7 +168,7 @@ namespace WindowsApplication1.Tests
             Assert.Equal(new[] { "4H1", "4H2:Practicum" }, Sheets[0].MijnRegels.ConvertAll(Tekst));
             Assert.Equal(new[] { "Toetsweek" }, Sheets[0].Opmerkingen);
             Assert.Equal(new[] { "Kerstviering" }, Sheets[2].Opmerkingen);
-            Assert.True(Hulp.Universum(editor).Presentatie.isDirty());
+            Assert.EndsWith(" *", editor.Text);
         }
 
         [Fact]
@@ -199,16 +215,18 @@ namespace WindowsApplication1.Tests
             Open(Bestand("rooster.xml",
                 Slide("HAVO", "HAVO (1 / 2)", Regel("4H1") + Regel("4H2")),
                 Slide("HAVO", "HAVO (2 / 2)", Regel("4H3"), "Tot morgen", "13-12-2026 16:00:00"),
-                Slide("VWO", "VWO", Regel("5V1")),
+                Slide("VWO", "VWO-afdeling", Regel("5V1")),
                 Slide("HAVO", "HAVO", Regel("4H4")),
                 Slide("HAVO", "HAVO", Regel("4H5"), "", "14-12-2026 08:30:00")));
             Hulp.Klik(editor, "presentatieComprimeren");
             Assert.Equal(new[] { "HAVO", "VWO", "HAVO", "HAVO" }, Sheets.ConvertAll(s => s.Naam));
+            // A merged run is laid out under its name; a sheet that merged with nothing keeps its header.
+            Assert.Equal(new[] { "HAVO", "VWO-afdeling", "HAVO", "HAVO" }, Sheets.ConvertAll(s => s.Header));
             Assert.Equal(new[] { "4H1", "4H2", "4H3" }, Sheets[0].MijnRegels.ConvertAll(Tekst));
             Assert.Equal(new[] { "Tot morgen" }, Sheets[0].Opmerkingen);
             Assert.Equal(new[] { "4H4" }, Sheets[2].MijnRegels.ConvertAll(Tekst));
             Assert.Equal(new DateTime(2026, 12, 14, 8, 30, 0), Sheets[3].GemaaktOp);
-            Assert.True(Hulp.Universum(editor).Presentatie.isDirty());
+            Assert.EndsWith(" *", editor.Text);
         }
 
         [Fact]

@@ -53,6 +53,18 @@ namespace WindowsApplication1.Tests
         }
 
         [Fact]
+        public void NieuwIsLaidOutWithTheSettings()
+        {
+            System.IO.File.WriteAllText("provisie.EIG", "ACHTERGRONDKLEUR SLIDES\tYellow\r\nFONTKLEUR SLIDES\tRed\r\nFONTSIZE HEADER\t50\r\n");
+            editor = Hulp.Editor();
+            Hulp.Klik(editor, "nieuwToolStripMenuItem");
+            PresentatieEigenschappen pe = Hulp.Universum(editor).Presentatie.PresentatieEigenschappen;
+            Assert.Equal(50, pe.FontsizeHeader);
+            Assert.Equal(Color.Red.ToArgb(), ((SolidBrush)pe.Font_brush).Color.ToArgb());
+            Assert.Equal(Color.Yellow.ToArgb(), ((SolidBrush)pe.Back_brush).Color.ToArgb());
+        }
+
+        [Fact]
         public void NewSheetGoesAfterTheSelectedOneAndIsSelected()
         {
             Hulp.Klik(editor, "newSlideToolStripButton");
@@ -133,6 +145,8 @@ namespace WindowsApplication1.Tests
         public void EditingPutsRowsRemarksAndDateInTheSheet()
         {
             DrieSheets();
+            Hulp.Universum(editor).Presentatie.setNotDirty();
+            editor.updateDeInterface();
             Hulp.Beantwoord(f =>
             {
                 DataGridView grid = Hulp.Veld<DataGridView>(f, "roosterwijzigingenGrid");
@@ -156,7 +170,7 @@ namespace WindowsApplication1.Tests
             Assert.Null(s.MijnRegels[1].MijnCommentaar);
             Assert.Equal(new[] { "Eerste", "Tweede" }, s.Opmerkingen);
             Assert.Equal(new DateTime(2031, DateTime.Today.Month, DateTime.Today.Day), s.GemaaktOp);
-            Assert.True(Hulp.Universum(editor).Presentatie.isDirty());
+            Assert.EndsWith(" *", editor.Text);
         }
 
         [Fact]
@@ -193,6 +207,19 @@ namespace WindowsApplication1.Tests
                 grid.CurrentCell = grid.Rows[1].Cells[2];
                 Hulp.Veld<MenuItem>(sb, "wijzigingenRechtermuisMenuItem").PerformClick();
                 Assert.Equal(new object[] { "1", null, "2" }, new[] { grid.Rows[0].Cells[0].Value, grid.Rows[1].Cells[0].Value, grid.Rows[2].Cells[0].Value });
+            }
+        }
+
+        [Fact]
+        public void InvoegenOnASheetWithoutRowsInsertsAtTheTop()
+        {
+            using (SheetBewerker sb = new SheetBewerker(new Sheet("A", "A", DateTime.Today)))
+            {
+                sb.Show();
+                DataGridView grid = Hulp.Veld<DataGridView>(sb, "roosterwijzigingenGrid");
+                grid.CurrentCell = null;
+                Hulp.Veld<MenuItem>(sb, "wijzigingenRechtermuisMenuItem").PerformClick();
+                Assert.Equal(2, grid.Rows.Count);
             }
         }
     }

@@ -19,7 +19,7 @@ namespace WindowsApplication1.Tests
 
         public static string NieuweMap()
         {
-            string map = Path.Combine(Path.GetTempPath(), "provisie-test-" + Guid.NewGuid().ToString("N"));
+            string map = Path.Combine(Path.GetTempPath(), "lichtkrant-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(map);
             Directory.SetCurrentDirectory(map);
             return map;

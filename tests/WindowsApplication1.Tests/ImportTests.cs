@@ -43,12 +43,15 @@ namespace WindowsApplication1.Tests
             return string.Join("|", r.Groep.Content, r.Vak.Content, r.Uur.Content, r.Docent.Content, r.Lokaal.Content);
         }
 
-        [Fact]
-        public void ImportTakesTheDistributionFromTheFileAndMakesASheetPerKeyword()
+        // An export with bare "\n" line ends reads the same.
+        [Theory]
+        [InlineData("\r\n")]
+        [InlineData("\n")]
+        public void ImportTakesTheDistributionFromTheFileAndMakesASheetPerKeyword(string regeleinde)
         {
             Hulp.NieuweMap();
             editor = Hulp.Editor();
-            List<Sheet> sheets = Importeer(Wijzigingen + Groepen, f => f.DialogResult = DialogResult.Yes, Ok, Ok);
+            List<Sheet> sheets = Importeer((Wijzigingen + Groepen).Replace("\r\n", regeleinde), f => f.DialogResult = DialogResult.Yes, Ok, Ok);
 
             Assert.Equal(new[] { "Nieuwe Wijzigingsverdeling", "Wijzigingsverdeling", "Datum van de wijzigingen" }, gezien);
             Assert.Equal(new[] { "HAVO", "VWO", "Docenten" }, sheets.ConvertAll(s => s.Header));
@@ -61,6 +64,25 @@ namespace WindowsApplication1.Tests
             Assert.Contains("HAVO|4H1,4H2|", Hulp.Eigenschappen().getWijzigingVerdeling());
             Assert.Equal(3, Hulp.Veld<SheetControlPanel>(editor, "sheetControlPanel").Controls.Count);
             Assert.Same(sheets[0], Hulp.Veld<SheetPreview>(editor, "sheetPreview").SheetToPreview);
+        }
+
+        [Fact]
+        public void TheFilesDistributionServesOnlyThatImportWhenTheDialogIsCancelled()
+        {
+            Hulp.NieuweMap();
+            File.WriteAllText("provisie.EIG", "WIJZIGINGSVERDELING\tVWO|5V1|True|True|False|False\r\n");
+            editor = Hulp.Editor();
+            List<Sheet> sheets = Importeer(Wijzigingen + Groepen, f => f.DialogResult = DialogResult.Yes, f => Hulp.Druk(f, "Annuleren"), Ok);
+            Assert.Equal(new[] { "HAVO", "VWO", "Docenten" }, sheets.ConvertAll(s => s.Header));
+            Assert.Equal(new[] { "VWO" }, Hulp.Universum(editor).WijzigingsVerdeling.Sleutelwoord);
+        }
+
+        [Fact]
+        public void TheTeacherSheetSortsWholeHoursAsNumbers()
+        {
+            EditorMetVerdeling("DOC|4H1|True|True|False|False");
+            List<Sheet> sheets = Importeer("1\t4H1,EN,10,ABC,101\t\r\n2\t4H1,EN,2,ABC,101\t\r\n3\t4H1,EN,9,ABC,101\t\r\n" + Groepen, Ok);
+            Assert.Equal(new[] { "2", "9", "10" }, sheets[0].MijnRegels.ConvertAll(r => r.Uur.Content));
         }
 
         [Fact]

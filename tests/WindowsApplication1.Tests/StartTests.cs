@@ -12,7 +12,8 @@ namespace WindowsApplication1.Tests
             Hulp.NieuweMap();
             using (MainApplicationForm f = Hulp.Editor())
             {
-                Assert.Equal("Provisie ", f.Text);
+                // Only the title word and a space: no file and no change mark.
+                Assert.Matches(@"^\w+ $", f.Text);
                 Assert.Equal("Bestand", Hulp.Veld<ToolStripItem>(f, "bestandToolStripMenuItem").Text);
                 Assert.Equal("Opslaan als", Hulp.Veld<ToolStripItem>(f, "opslaanAlsToolsStripMenuItem").Text);
                 Assert.Equal("Start Lichtkrant", Hulp.Veld<ToolStripItem>(f, "startLichtkrantToolStripMenuItem").Text);

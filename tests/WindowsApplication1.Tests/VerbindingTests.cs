@@ -1,5 +1,8 @@
+using System.Collections.Generic;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 using WindowsApplication1;
 using Xunit;
 
@@ -29,6 +32,27 @@ namespace WindowsApplication1.Tests
             luisteraar.closeMyConnection();
 
             Assert.Equal(313, new LServer().openMyConnection(IPAddress.Parse("127.0.0.1"), verbinder.MyPort));
+        }
+
+        [Fact]
+        public void WaitingForAConnectionWhileThePortIsTakenReportsAndGoesOn()
+        {
+            TcpListener bezet = new TcpListener(IPAddress.Parse("127.0.0.1"), new LClient().MyPort);
+            bezet.Start();
+            try
+            {
+                Hulp.NieuweMap();
+                using (MainApplicationForm editor = Hulp.Editor())
+                {
+                    List<string> gezien = Hulp.Beantwoord(f => f.DialogResult = DialogResult.OK);
+                    Hulp.Roep(editor, "serverZoeken");
+                    Assert.Single(gezien);
+                }
+            }
+            finally
+            {
+                bezet.Stop();
+            }
         }
     }
 }

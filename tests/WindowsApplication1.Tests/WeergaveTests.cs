@@ -123,7 +123,7 @@ namespace WindowsApplication1.Tests
         [Fact]
         public void HtmlIsWrittenWithOrWithoutAFilterBesideItsStylesheet()
         {
-            MainApplicationForm editor = EditorMetPresentatie("IP VERDELING\tHal|HAVO#REGEL#Lokaal|VWO\r\n");
+            MainApplicationForm editor = EditorMetPresentatie("IP VERDELING\tHal|HAVO#REGEL#Lokaal|vwo|DOC\r\n");
             Directory.CreateDirectory("web");
             string pagina = Path.Combine(map, "web", "lokaal.html");
             List<string> gezien = Hulp.Beantwoord(f =>
@@ -134,7 +134,9 @@ namespace WindowsApplication1.Tests
             Hulp.Klik(editor, "schrijfNaarHTML");
             Assert.Equal("Kies een filter", gezien[0]);
             string html = File.ReadAllText(pagina);
+            // Keywords match as on a screen: case is ignored and DOC stands for Docenten.
             Assert.Contains("<div class=\"header\">VWO</div>", html);
+            Assert.Contains("<div class=\"header\">Docenten</div>", html);
             Assert.DoesNotContain("HAVO", html);
             Assert.Contains(".sheet {", File.ReadAllText(Path.Combine(map, "web", "stylesheet.css")));
 
@@ -212,8 +214,8 @@ namespace WindowsApplication1.Tests
                 Hulp.Druk(f, "OK");
             });
             Hulp.Klik(editor, "overToolStripMenuItem");
-            Assert.Equal(new[] { "Over Provisie" }, gezien);
-            Assert.Equal("Provisie\nVersie 1.0.0", tekst);
+            Assert.Equal(new[] { "Over WindowsApplication1" }, gezien);
+            Assert.Equal("WindowsApplication1\nVersie 1.0.0", tekst);
         }
     }
 }
