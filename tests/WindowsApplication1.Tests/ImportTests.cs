@@ -83,6 +83,10 @@ namespace WindowsApplication1.Tests
             EditorMetVerdeling("DOC|4H1|True|True|False|False");
             List<Sheet> sheets = Importeer("1\t4H1,EN,10,ABC,101\t\r\n2\t4H1,EN,2,ABC,101\t\r\n3\t4H1,EN,9,ABC,101\t\r\n" + Groepen, Ok);
             Assert.Equal(new[] { "2", "9", "10" }, sheets[0].MijnRegels.ConvertAll(r => r.Uur.Content));
+            // A moved lesson sorts by the hour it starts with, whatever the file's order.
+            EditorMetVerdeling("DOC|4H1|True|True|False|False");
+            sheets = Importeer("1\t4H1,EN,3,KLM,101\t4H1,EN,1,KLM,101\t\r\n2\t4H1,EN,9,KLM,101\t\r\n3\t4H1,EN,10,KLM,101\t\r\n" + Groepen, Ok);
+            Assert.Equal(new[] { "3 » 1", "9", "10" }, sheets[0].MijnRegels.ConvertAll(r => r.Uur.Content));
         }
 
         [Fact]
