@@ -73,17 +73,17 @@ namespace WindowsApplication1
 		{
 			string s = toTxt();
 
-			//Als het bestand waarin wordt geschreven niet bestaat, maak dit dan eerst aan...
-			if (!bestaatEigenschappenBestand())
-			{
-				// Creates the file first because the Truncate open below throws when the file does
-				// not exist.
-				new FileStream(naamEigenschappenbestand, FileMode.OpenOrCreate, FileAccess.Write).Close();
-			}
-
 			//het maken van het eigenschappenbestand kan ook mislukken..... In dat geval: foutmelding genereren.
 			try
 			{
+				//Als het bestand waarin wordt geschreven niet bestaat, maak dit dan eerst aan...
+				if (!bestaatEigenschappenBestand())
+				{
+					// Creates the file first because the Truncate open below throws when the file does
+					// not exist.
+					new FileStream(naamEigenschappenbestand, FileMode.OpenOrCreate, FileAccess.Write).Close();
+				}
+
 				// Truncate empties the existing file before writing, so the whole list replaces
 				// the old contents.
 				FileStream fs = new FileStream(naamEigenschappenbestand, FileMode.Truncate, FileAccess.Write);
@@ -102,7 +102,7 @@ namespace WindowsApplication1
 				// exception reaches the caller.
 				MessageBox.Show("Provisie kon geen eigenschappenbestand aanmaken vanwege een schrijfprobleem.", "Foutmelding", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
-			catch (System.Security.SecurityException)	{
+			catch (Exception e) when (e is System.Security.SecurityException || e is UnauthorizedAccessException)	{
 				MessageBox.Show("Provisie kon geen eigenschappenbestand aanmaken omdat het geen rechten heeft in de betreffende map.", "Foutmelding", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
@@ -553,10 +553,11 @@ namespace WindowsApplication1
 			char[] tab = { '|' };
 
 			// Reads at most five parts; example: "20|15" gives 20, 15, 10, 10, 10, and a sixth
-			// part is ignored. A part that is not a number makes Int32.Parse throw.
+			// part is ignored. A part that is not a number gets width 10 as well.
 			string[] bbb = s.Split(tab);
+			int breedte;
 			for (int x = 0; x < bbb.Length && x < 5; x++)
-				breedtes.Add(Int32.Parse(bbb[x]));
+				breedtes.Add(Int32.TryParse(bbb[x], out breedte) ? breedte : 10);
 
 			//als lengte kolombreedtes voor provisie niet correct is: maak de array dan wel correct...
 			while (breedtes.Count < 5)

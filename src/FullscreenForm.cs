@@ -70,6 +70,12 @@ namespace WindowsApplication1
             {
                 components.Dispose();
             }
+            // However the form was closed, its timers stop when it is disposed.
+            if (disposing)
+            {
+                timer.Dispose();
+                timer_file.Dispose();
+            }
             base.Dispose(disposing);
         }
         /// <summary>
@@ -194,8 +200,21 @@ namespace WindowsApplication1
                 // With a null resolver, no external DTDs or entities are fetched while loading.
                 myDoc.XmlResolver = null;
 
-                myDoc.Load(locatie_bestand);
+                try
+                {
+                    myDoc.Load(locatie_bestand);
+                }
+                catch (Exception e) when (e is XmlException || e is IOException)
+                {
+                    // A file that is still being written is read again at the next check.
+                    return;
+                }
                 Presentation p = new Presentation(myDoc, eig);
+                // As in the wait window, a file without sheets for this screen is not shown.
+                if (p.Sheets.Count == 0)
+                {
+                    return;
+                }
 
                 // index_sheets is kept as it is; the modulo on the next tick brings it inside the
                 // new sheet count.
@@ -208,7 +227,9 @@ namespace WindowsApplication1
         {
             // This wraps around. With 4 sheets, index 3 goes to 0. An empty sheet list throws
             // DivideByZeroException.
-            index_sheets = (index_sheets+1) % presentation.Sheets.Count;
+            // The presentation is read once, so a reload on the other timer cannot change it halfway.
+            Presentation huidigePresentatie = presentation;
+            index_sheets = (index_sheets+1) % huidigePresentatie.Sheets.Count;
             // The control may only be changed on its own UI thread, so the call is marshalled with
             // Invoke.
             if (this.sheetPreview.InvokeRequired) //moet in de juiste thread
@@ -216,7 +237,7 @@ namespace WindowsApplication1
                 SetNewSheet d = new SetNewSheet(this.sheetPreview.ChangeSheetToPreview);
                 try
                 {
-                    this.sheetPreview.Invoke(d, new object[] { presentation.Sheets[index_sheets] });
+                    this.sheetPreview.Invoke(d, new object[] { huidigePresentatie.Sheets[index_sheets] });
                 }
                 catch (System.Exception e)
                 {
@@ -225,9 +246,9 @@ namespace WindowsApplication1
             }
             else
             {
-                this.sheetPreview.ChangeSheetToPreview(presentation.Sheets[index_sheets]);
+                this.sheetPreview.ChangeSheetToPreview(huidigePresentatie.Sheets[index_sheets]);
             }
-            int weergaveduur = presentation.Sheets[index_sheets].getWeergaveDuur(timer_minimumduur, timer_perRegel);
+            int weergaveduur = huidigePresentatie.Sheets[index_sheets].getWeergaveDuur(timer_minimumduur, timer_perRegel);
 
             try
             {

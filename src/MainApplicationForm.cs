@@ -112,6 +112,7 @@ namespace WindowsApplication1
                 // ShowDialog blocks, so this constructor only finishes after the wait window
                 // closes.
                 ww.ShowDialog();
+                ww.Dispose();
 
                 // Maak de muis weer zichtbaar.
                 Cursor.Show();
@@ -192,6 +193,12 @@ namespace WindowsApplication1
         /// <param name="e">De eventarguments van deze methode.</param>
         private void nieuwToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // Vraag eerst of de huidige presentatie met wijzigingen opgeslagen moet worden.
+            if (!this.vraagOmOpTeSlaan())
+            {
+                return;
+            }
+
             // Maak een nieuwe presentatie aan op basis van de algemene eigenschappen.
             this.provisieUniverse.Presentatie = new Presentation(null, this.provisieUniverse.Eigenschappen, true);
             this.provisieUniverse.Presentatie.PresentatieEigenschappen = new PresentatieEigenschappen(this.provisieUniverse.Eigenschappen);
@@ -282,6 +289,7 @@ namespace WindowsApplication1
                 // ReadToEnd reads the whole file at once. StreamReader honours a byte-order mark
                 // and otherwise reads UTF-8.
                 inhoud = streamReader.ReadToEnd();
+                streamReader.Close();
             }
             catch (Exception exc)
             {
@@ -484,7 +492,7 @@ namespace WindowsApplication1
             // Als het bestand een .XML bestand is, zo ja, open het dan als XML.
             if (ofd.FileName.EndsWith(".XML", true, System.Globalization.CultureInfo.CurrentCulture))
             {
-                if (!this.openPresentatieOpLocatie(ofd.FileName, e))
+                if (!this.vraagOmOpTeSlaan() || !this.openPresentatieOpLocatie(ofd.FileName, e))
                 {
                     return;
                 }
@@ -854,7 +862,18 @@ namespace WindowsApplication1
             XmlDocument doc = new XmlDocument();
             // With no resolver, references in the file to external resources are not followed.
             doc.XmlResolver = null;
-            doc.Load(ofd.FileName);
+            try
+            {
+                doc.Load(ofd.FileName);
+            }
+            catch (XmlException e2)
+            {
+                MessageBox.Show("Het aangewezen XML bestand is niet correct. Het systeem gaf als reden: " + e2.Message,
+                    "Probleem bij inlezen",
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Warning);
+                return;
+            }
             // The source presentation is built with the current program properties.
             Presentation opmerkingenBron = new Presentation(doc, this.provisieUniverse.Eigenschappen, true);
 
@@ -1265,6 +1284,7 @@ namespace WindowsApplication1
             // ShowDialog blocks until the fullscreen form closes, so the cursor stays hidden for
             // the whole show.
             fsf.ShowDialog();
+            fsf.Dispose();
 
             // en laat de muis weer zien als je weer normaal doet
             Cursor.Show();
@@ -1313,7 +1333,7 @@ namespace WindowsApplication1
             // Kopieer vervolgens additioneel ook het achtergrond.png naar de locatie waar het presentatiebestand wordt gezocht.
             if (this.provisieUniverse.Presentatie.Locatie != "")
             {
-                this.provisieUniverse.Presentatie.toXML(this.provisieUniverse);
+                bool geschreven = this.provisieUniverse.Presentatie.toXML(this.provisieUniverse);
 
                 // Controleer voor achtergrond.png bestanden in de programmamap
 
@@ -1339,9 +1359,12 @@ namespace WindowsApplication1
                     }
                 }
 
-                // The presentation is marked clean only after toXML returns. A failed background
+                // The presentation is marked clean only when toXML wrote the file. A failed background
                 // copy does not keep it dirty.
-                this.provisieUniverse.Presentatie.setNotDirty();
+                if (geschreven)
+                {
+                    this.provisieUniverse.Presentatie.setNotDirty();
+                }
             }
 
             this.updateDeInterface();

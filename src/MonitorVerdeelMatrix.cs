@@ -85,9 +85,9 @@ namespace WindowsApplication1
             {
                 for (int i = 0; i < this.namen.Length; i++)
                 {
-                    // The delimiter follows the name even with no keywords, so name "a" with none
-                    // becomes "a|", which parses back to "a" plus one empty keyword.
-                    result +=  this.namen[i]+delimiter;
+                    // The delimiter follows the name only when keywords follow, so name "a" with
+                    // none becomes "a", which parses back to "a" with no keywords.
+                    result +=  this.namen[i]+(this.sleutelwoorden[i].Length > 0 ? delimiter : "");
                     for (int j = 0; j < this.sleutelwoorden[i].Length; j++)
                     {
                         result += this.sleutelwoorden[i][j];

@@ -437,7 +437,8 @@ namespace WindowsApplication1
         /// Deze methode schrijft de presentatie naar een XML bestand.
         /// </summary>
         /// <param name="u">De provisieUniverse die de presentatie bevat.</param>
-        public void toXML(provisieUniverse u)
+        /// <returns>True als het bestand is geschreven.</returns>
+        public bool toXML(provisieUniverse u)
         {
             //Maak een writer aan.
             XmlTextWriter writer = null;
@@ -572,13 +573,14 @@ namespace WindowsApplication1
 
                 writer.WriteEndElement(); //EINDE PRESENTATIE
                 writer.Flush();
-                // This returns on success. The finally block still closes the writer, and any
-                // exception shows a dialog instead of propagating.
-                return;
+                // This returns true on success. The finally block still closes the writer, and any
+                // exception shows a dialog and returns false instead of propagating.
+                return true;
             }
             catch
             {
                 MessageBox.Show("Bij het schrijven ging er iets mis..", "Fout bij het schrijven", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
             finally
             {
@@ -1123,17 +1125,16 @@ namespace WindowsApplication1
 
 
             System.Drawing.Color background = System.Drawing.Color.FromName(achtergrondkleur);
-            // An unknown colour name, and also a real black background, both have RGB 0,0,0 and
-            // are replaced with White. Because of this a black background can never be set through
-            // achtergrondkleur.
-            if (background.R == 0 && background.G == 0 && background.B == 0)
+            // An unknown colour name has RGB 0,0,0 and is replaced with White; a known name, Black
+            // too, is kept.
+            if (!background.IsKnownColor)
             {
                 background = System.Drawing.Color.White;
             }
 
             // The zebra stripe is the background darkened to 80% per channel, truncated toward
             // zero; for example, White (255,255,255) gives (204,204,204). This is computed after
-            // the black check, so a black background gives a 204-grey stripe.
+            // the name check, so an unknown name gives a 204-grey stripe.
             System.Drawing.Color zebra = System.Drawing.Color.FromArgb((int)(background.R * 0.8), (int)(background.G * 0.8), (int)(background.B * 0.8));
             back_brush = new System.Drawing.SolidBrush(background);
             // back_brush is a new SolidBrush at this point, so this comparison only matches if

@@ -206,7 +206,7 @@ namespace WindowsApplication1
                     multilineString += teBewerkenSheet.Opmerkingen[i];
                     if (i + 1 < teBewerkenSheet.Opmerkingen.Count)
                     {
-                        multilineString += "\n";
+                        multilineString += "\r\n";
                     }
                 }
                 this.multilineOpmerking.Text = multilineString;

@@ -43,9 +43,9 @@ namespace WindowsApplication1
                 }
                 teBewerkenSheet.MijnRegels.Add(new RoosterWijziging(delen, commentaar));
             }
-            // Splits on the same '\n' used to join the comment lines. An empty box gives one empty
-            // line.
-            string[] opmerkingen = multilineOpmerking.Text.Split(new char[]{'\n'}, StringSplitOptions.None);
+            // Splits on the "\r\n" used to join the comment lines, or on a bare '\n'. An empty box
+            // gives one empty line.
+            string[] opmerkingen = multilineOpmerking.Text.Split(new string[]{"\r\n", "\n"}, StringSplitOptions.None);
             teBewerkenSheet.Opmerkingen = new List<string>(opmerkingen.Length);
             for (int i = 0; i < opmerkingen.Length; i++)
             {

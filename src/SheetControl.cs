@@ -91,6 +91,10 @@ namespace WindowsApplication1
             brush.Color = Color.Black;
             Font f = new Font("Arial",10);
             g.DrawString(inhoud,f , brush, new Point(5, 5));
+            f.Dispose();
+            brush.Dispose();
+            donker.Dispose();
+            bleit.Dispose();
 
 
 

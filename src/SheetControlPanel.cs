@@ -87,7 +87,14 @@ namespace WindowsApplication1
        /// </summary>
        public void UpdateDeContainer()
        {
+           // The old thumbnails are disposed once removed, so their handles go with them.
+           Control[] oud = new Control[this.Controls.Count];
+           this.Controls.CopyTo(oud, 0);
            this.Controls.Clear();
+           foreach (Control c in oud)
+           {
+               c.Dispose();
+           }
 
            if (presentatieReference != null && presentatieReference.Sheets.Count > 0)
            {

@@ -38,8 +38,7 @@ namespace WindowsApplication1
         }
 
         /// <summary>
-        /// Clicking a fullscreen preview closes the form it is on; the handler may be attached
-        /// several times, and after the first close no form is active any more.
+        /// Clicking a fullscreen preview closes the form it is on.
         /// </summary>
         private void CloseVoorstellingDoorEropTeKlikken(object sender,EventArgs e)
         {
@@ -53,8 +52,7 @@ namespace WindowsApplication1
         }
 
         /// <summary>
-        /// The click handler is attached again on each change of sheet while fullscreen, so each
-        /// call adds another subscription.
+        /// While fullscreen, the click handler is attached once, however often the sheet changes.
         /// </summary>
         public void ChangeSheetToPreview(Sheet s)
         {
@@ -64,6 +62,7 @@ namespace WindowsApplication1
                 return;
             if (fullscreen)
             {
+                this.Click -= new EventHandler(CloseVoorstellingDoorEropTeKlikken);
                 this.Click += new EventHandler(CloseVoorstellingDoorEropTeKlikken);
             }
         }
@@ -90,7 +89,10 @@ namespace WindowsApplication1
             gr.FillRectangle(br, rec);
 
             if (sheetToPreview == null)
+            {
+                gr.Dispose();
                 return;
+            }
 
             
             int ontwerpbreedte = presentatieEigenschapen.Ontwerpbreedte;
@@ -159,6 +161,7 @@ namespace WindowsApplication1
                 
                 gr.DrawLine(pen, new Point(0, (int)topmarge+ headerHoogte), new Point(this.Width, (int)topmarge+headerHoogte));
                 gr.DrawLine(pen, new Point(0, (int)topmarge + headerHoogte + (int)lege_regel), new Point(this.Width, (int)topmarge + headerHoogte + (int)lege_regel));
+                pen.Dispose();
 
             }
 
@@ -255,6 +258,10 @@ namespace WindowsApplication1
                 gr.DrawString(opmerkingen, fi, font_brush, r);
             }
 
+            header_font.Dispose();
+            f.Dispose();
+            fi.Dispose();
+            fb.Dispose();
             gr.Dispose();
 
 
@@ -290,6 +297,7 @@ namespace WindowsApplication1
 
                 Rectangle rec = new Rectangle(0, 0,(int)imagebreedte, (int)imagehoogte);
                 g.DrawImage(img, rec);
+                img.Dispose();
             }
         }
 
@@ -381,6 +389,7 @@ namespace WindowsApplication1
                 g.DrawString(r.MijnCommentaar.Content, fi, kleur, rC);
                 y = y+max_commentaar_height;
             }
+            fi.Dispose();
         }    
 
         

@@ -67,7 +67,19 @@ namespace WindowsApplication1
 
                 g.FillRectangle(gray, new Rectangle(new Point(0, 1), new Size(breedte, Height - 1)));
             }
+            gray.Dispose();
+            pen.Dispose();
 
+        }
+
+        // Stopt de timer als de balk verdwijnt.
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                updater.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         /// <summary>

@@ -67,6 +67,7 @@ namespace WindowsApplication1
             // A sample header text, wrapped at the usable width, gives the height the header takes
             // up.
             SizeF hsize = graphics.MeasureString("[Opmerking]", hfont, maxbreedte);
+            hfont.Dispose();
 
             // Changes start below the top margin, header, middle margin and one extra line, e.g.
             // 20 + ceil(37.4)=38 + 30 + 14 = 102.
@@ -162,9 +163,12 @@ namespace WindowsApplication1
 
             if (wijziging.MijnCommentaar != null)
             {
-                SizeF cfontsize = graphics.MeasureString(wijziging.MijnCommentaar.Content, lfont_cursief, maxbreedte - kolombreedtes[0]);
+                // The comment spans every column but the first, as the preview draws it.
+                SizeF cfontsize = graphics.MeasureString(wijziging.MijnCommentaar.Content, lfont_cursief, maxbreedte - (maxbreedte * kolombreedtes[0] / kolombreedte_totaal));
                 maxhoogte += (int)Math.Ceiling(cfontsize.Height);
             }
+            lfont.Dispose();
+            lfont_cursief.Dispose();
             return maxhoogte;
         }
 

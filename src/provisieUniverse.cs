@@ -121,22 +121,22 @@ namespace WindowsApplication1
 
         public bool bevatPresentatie()
         {
-            return presentatie == null;
+            return presentatie != null;
         }
 
         public bool bevatEigenschappen()
         {
-            return eigenschappen == null;
+            return eigenschappen != null;
         }
 
         public bool bevatWijzigingsVerdeling()
         {
-            return wijzigingsVerdeling == null;
+            return wijzigingsVerdeling != null;
         }
 
         public bool bevatMonitorVerdeling()
         {
-            return monitorVerdeling == null;
+            return monitorVerdeling != null;
         }
     }
 }

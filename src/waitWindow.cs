@@ -25,8 +25,7 @@ namespace WindowsApplication1
         {
             this.locatieBestand = locatie;
             this.eig = eig;
-			// The timer is not added to components, so Dispose does not release it. Only the
-			// cancel button disposes it.
+			// The timer is not added to components; the cancel button and Dispose release it.
 			timer = new Timer();
 			timer.Tick += new EventHandler(this.ZoekNaarPresentatieBestand);
 			timer.Interval = 3000;
@@ -47,7 +46,15 @@ namespace WindowsApplication1
                 provisieUniverse tempUniverse = new provisieUniverse();
                 //open het document
                 XmlDocument doomiXML = new XmlDocument();
-                doomiXML.Load(this.locatieBestand);
+                try
+                {
+                    doomiXML.Load(this.locatieBestand);
+                }
+                catch (Exception e) when (e is XmlException || e is IOException)
+                {
+                    // A file that is still being written is read again at the next tick.
+                    return;
+                }
                 tempUniverse.Presentatie = new Presentation(doomiXML, this.eig, false);
                 tempUniverse.Eigenschappen = this.eig;
                 tempUniverse.Presentatie.PresentatieEigenschappen = new PresentatieEigenschappen(tempUniverse.Eigenschappen);
@@ -59,6 +66,7 @@ namespace WindowsApplication1
                     // would open more screens.
                     timer.Stop();
                     newEntry.ShowDialog();
+                    newEntry.Dispose();
                     // The wait window closes only after the full screen form is closed.
                     this.Close();
                 }
@@ -73,6 +81,10 @@ namespace WindowsApplication1
 			if(disposing && components != null)
 			{
 				components.Dispose();
+			}
+			if(disposing)
+			{
+				timer.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -126,6 +126,13 @@ namespace WindowsApplication1.Tests
             Assert.Equal(new[] { "Opslaan" }, gezien);
             Assert.Equal(2, Sheets.Count);
 
+            // Nieuw and opening another presentation ask too.
+            Hulp.Beantwoord(f => f.DialogResult = DialogResult.Cancel);
+            Hulp.Klik(editor, "nieuwToolStripMenuItem");
+            Hulp.Beantwoord(Hulp.Kies(Bestand("ander.xml", Slide("VWO", "VWO", ""))), f => f.DialogResult = DialogResult.Cancel);
+            Hulp.Klik(editor, "openenToolStripMenuItem");
+            Assert.Equal(2, Sheets.Count);
+
             Hulp.Beantwoord(f => f.DialogResult = DialogResult.Cancel);
             FormClosingEventArgs sluiten = new FormClosingEventArgs(CloseReason.UserClosing, false);
             Hulp.Roep(editor, "MyFormClosing", editor, sluiten);
@@ -162,6 +169,11 @@ namespace WindowsApplication1.Tests
                 Slide("HAVO", "HAVO", Regel("4H2", "Practicum") + Regel("4H9", "niet gevonden"), "Toetsweek"),
                 Slide("X", "Onbekend", Regel("4H1", "overgeslagen")),
                 Slide("Mededeling", "Mededeling", "", "Kerstviering"));
+            // A file that is not XML gives a message and changes nothing.
+            File.WriteAllText("kapot.xml", "geen xml");
+            List<string> gezien = Hulp.Beantwoord(Hulp.Kies(Path.Combine(map, "kapot.xml")), f => Hulp.Druk(f, "OK"));
+            Hulp.Klik(editor, "opmerkingenImporteren");
+            Assert.Equal("Probleem bij inlezen", gezien[1]);
             Hulp.Beantwoord(Hulp.Kies(bron));
             Hulp.Klik(editor, "opmerkingenImporteren");
             Assert.Equal(new[] { "HAVO", "VWO", "Mededeling" }, Sheets.ConvertAll(s => s.Header));

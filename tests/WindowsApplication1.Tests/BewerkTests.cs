@@ -71,6 +71,8 @@ namespace WindowsApplication1.Tests
             Assert.Equal(new[] { "[Nieuwe Opmerking]" }, Koppen);
             Assert.True(Hulp.Veld<ToolStripItem>(editor, "opslaanAlsToolsStripMenuItem").Enabled);
 
+            // Nieuw asks about the changed presentation; Nee replaces it.
+            Hulp.Beantwoord(f => f.DialogResult = DialogResult.No);
             DrieSheets();
             Hulp.Klik(editor, "newSlideToolStripButton");
             Assert.Equal(new[] { "A", "B", "[Nieuwe Opmerking]", "C" }, Koppen);
@@ -145,16 +147,19 @@ namespace WindowsApplication1.Tests
         public void EditingPutsRowsRemarksAndDateInTheSheet()
         {
             DrieSheets();
+            Sheets[1].Opmerkingen.AddRange(new[] { "Oud", "Ook oud" });
             Hulp.Universum(editor).Presentatie.setNotDirty();
             editor.updateDeInterface();
+            string getoond = null;
             Hulp.Beantwoord(f =>
             {
+                getoond = Hulp.Veld<TextBox>(f, "multilineOpmerking").Text;
                 DataGridView grid = Hulp.Veld<DataGridView>(f, "roosterwijzigingenGrid");
                 grid.Rows.Add("4H1", "EN", "3", "ABC", "101", "Lokaal gewijzigd");
                 grid.Rows.Add("4H2", "NA", "5", "GHI", "12");
                 Hulp.Veld<TextBox>(f, "keywordBox").Text = "HAVO";
                 Hulp.Veld<TextBox>(f, "headerBox").Text = "Mededelingen";
-                Hulp.Veld<TextBox>(f, "multilineOpmerking").Text = "Eerste\nTweede";
+                Hulp.Veld<TextBox>(f, "multilineOpmerking").Text = "Eerste\r\nTweede\nDerde";
                 Hulp.Veld<NumericUpDown>(Hulp.Veld<DatumInvoer>(f, "datumInvoer"), "jaar").Value = 2031;
                 Hulp.Druk(f, "OK");
             });
@@ -168,7 +173,8 @@ namespace WindowsApplication1.Tests
                 s.MijnRegels.ConvertAll(r => string.Join("|", r.Groep.Content, r.Vak.Content, r.Uur.Content, r.Docent.Content, r.Lokaal.Content)));
             Assert.Equal("Lokaal gewijzigd", s.MijnRegels[0].MijnCommentaar.Content);
             Assert.Null(s.MijnRegels[1].MijnCommentaar);
-            Assert.Equal(new[] { "Eerste", "Tweede" }, s.Opmerkingen);
+            Assert.Equal("Oud\r\nOok oud", getoond);
+            Assert.Equal(new[] { "Eerste", "Tweede", "Derde" }, s.Opmerkingen);
             Assert.Equal(new DateTime(2031, DateTime.Today.Month, DateTime.Today.Day), s.GemaaktOp);
             Assert.EndsWith(" *", editor.Text);
         }

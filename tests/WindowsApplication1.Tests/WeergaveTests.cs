@@ -76,6 +76,12 @@ namespace WindowsApplication1.Tests
             Assert.Equal("VWO", getoond.Naam);
             Assert.Equal(TimeSpan.FromMilliseconds(7000), duur);
             Assert.True(gesloten);
+
+            // Closed another way, the show's timers stop too.
+            FullscreenForm anders = null;
+            Hulp.Beantwoord(f => { anders = (FullscreenForm)f; f.Close(); });
+            Hulp.Klik(editor, "startLichtkrantToolStripMenuItem");
+            Assert.Throws<ObjectDisposedException>(() => anders.timer.Change(1, 1));
         }
 
         [Fact]
@@ -91,17 +97,51 @@ namespace WindowsApplication1.Tests
         [Fact]
         public void AScreenInPresentationModeShowsOnlyItsOwnSheets()
         {
-            File.WriteAllText("provisie.EIG", "PRESENTATIEMODUS\tAAN\r\nPRESENTATIELOCATIE\t" + Presentatie() + "\r\nNAAM MONITOR\tHal\r\n");
+            string pad = Presentatie();
+            string inhoud = File.ReadAllText(pad);
+            File.WriteAllText("provisie.EIG", "PRESENTATIEMODUS\tAAN\r\nPRESENTATIELOCATIE\t" + pad + "\r\nNAAM MONITOR\tHal\r\n");
             List<string> getoond = null;
-            Hulp.Beantwoord(wachten => { }, f =>
+            Exception fout = null;
+            bool gebleven = false;
+            Hulp.Beantwoord(wachten =>
+            {
+                // A file that is still being written is read again later.
+                File.WriteAllText(pad, inhoud.Substring(0, 100));
+                try { Hulp.Roep(wachten, "ZoekNaarPresentatieBestand", null, EventArgs.Empty); }
+                catch (Exception e) { fout = e; }
+                File.WriteAllText(pad, inhoud);
+            }, f =>
             {
                 FullscreenForm show = (FullscreenForm)f;
-                getoond = Namen(Hulp.Veld<Presentation>(show, "presentation"));
+                Presentation p = Hulp.Veld<Presentation>(show, "presentation");
+                getoond = Namen(p);
+                // The show is not replaced by a file that is being written,
+                File.WriteAllText(pad, inhoud.Substring(0, 100));
+                File.SetLastWriteTime(pad, DateTime.Now.AddMinutes(1));
+                try { show.ZoekNaarUpdate(null); }
+                catch (Exception e) { fout = e; }
+                // nor by a file without a sheet for this screen.
+                File.WriteAllText(pad, "<PRESENTATION><SLIDEINFORMATION><SLIDE><NAAM>Docenten</NAAM><HEADER>Docenten</HEADER></SLIDE></SLIDEINFORMATION></PRESENTATION>");
+                File.SetLastWriteTime(pad, DateTime.Now.AddMinutes(2));
+                try { show.ZoekNaarUpdate(null); show.VerhoogIndexVanSheets(); }
+                catch (Exception e) { fout = e; }
+                gebleven = p == Hulp.Veld<Presentation>(show, "presentation");
                 show.CloseVoorstellingDoorEropTeKlikken(show, EventArgs.Empty);
             });
             using (MainApplicationForm editor = Hulp.Editor())
             {
                 Assert.Equal(new[] { "HAVO", "Docenten" }, getoond);
+            }
+            Assert.Null(fout);
+            Assert.True(gebleven);
+
+            // Closed with its close button, the wait window stops searching.
+            File.Delete(pad);
+            Form wacht = null;
+            Hulp.Beantwoord(f => { wacht = f; f.Close(); });
+            using (MainApplicationForm editor = Hulp.Editor())
+            {
+                Assert.False(Hulp.Veld<Timer>(wacht, "timer").Enabled);
             }
         }
 
@@ -159,9 +199,12 @@ namespace WindowsApplication1.Tests
         [Fact]
         public void SettingsDialogStoresOnOkAndLaysThePreviewOutAgain()
         {
-            MainApplicationForm editor = EditorMetPresentatie("");
+            MainApplicationForm editor = EditorMetPresentatie("KOLOMBREEDTES\t20|breed\r\n");
+            decimal breedte = 0;
             Hulp.Beantwoord(f =>
             {
+                // A width that is not a number shows as 10.
+                breedte = Hulp.Veld<NumericUpDown[]>(f, "kolomBreedtes")[1].Value;
                 Hulp.Veld<NumericUpDown>(f, "margeLinks").Value = 75;
                 Hulp.Veld<TextBox>(f, "monitorNaam").Text = "Hal";
                 Hulp.Veld<CheckBox>(f, "presentatieModus").Checked = true;
@@ -170,6 +213,7 @@ namespace WindowsApplication1.Tests
             });
             Hulp.Klik(editor, "eigenschappenToolStripMenuItem");
             Eigenschappen opgeslagen = Hulp.Eigenschappen();
+            Assert.Equal(10, breedte);
             Assert.Equal("75", opgeslagen.getMargeLinks());
             Assert.Equal("Hal", opgeslagen.getMonitorNaam());
             Assert.True(opgeslagen.getPresentatieModus());
@@ -185,6 +229,13 @@ namespace WindowsApplication1.Tests
             Hulp.Klik(editor, "eigenschappenToolStripMenuItem");
             Assert.Equal(inhoud, File.ReadAllText("provisie.EIG"));
             Assert.Equal("75", Hulp.Universum(editor).Eigenschappen.getMargeLinks());
+
+            // Settings that cannot be written give a message, and the editor goes on.
+            File.Delete("provisie.EIG");
+            Directory.CreateDirectory("provisie.EIG");
+            List<string> gezien = Hulp.Beantwoord(f => Hulp.Druk(f, "OK"), f => Hulp.Druk(f, "OK"));
+            Hulp.Klik(editor, "eigenschappenToolStripMenuItem");
+            Assert.Equal("Foutmelding", gezien[1]);
         }
 
         [Fact]
