@@ -554,10 +554,10 @@ namespace WindowsApplication1
 
 			// Reads at most five parts; example: "20|15" gives 20, 15, 10, 10, 10, and a sixth
 			// part is ignored. A part that is not a number gets width 10 as well.
-			string[] bbb = s.Split(tab);
+			string[] delen = s.Split(tab);
 			int breedte;
-			for (int x = 0; x < bbb.Length && x < 5; x++)
-				breedtes.Add(Int32.TryParse(bbb[x], out breedte) ? breedte : 10);
+			for (int x = 0; x < delen.Length && x < 5; x++)
+				breedtes.Add(Int32.TryParse(delen[x], out breedte) ? breedte : 10);
 
 			//als lengte kolombreedtes voor provisie niet correct is: maak de array dan wel correct...
 			while (breedtes.Count < 5)

@@ -125,26 +125,26 @@ namespace WindowsApplication1
         public void updateDeInterface()
         {
             // Als er geen presentatie is, of geen sheets kunnen veel acties nog niet plaats vinden.
-            bool geenPresentatie = false;
+            bool presentatieMetSheets = false;
             // The flag is true only when a presentation with at least one sheet exists, and all
             // the controls below follow it.
             if (this.provisieUniverse.Presentatie == null || this.provisieUniverse.Presentatie.Sheets == null)
             {
-                geenPresentatie = false;
+                presentatieMetSheets = false;
             } 
             else
             {
-                geenPresentatie = this.provisieUniverse.Presentatie.Sheets.Count > 0;
+                presentatieMetSheets = this.provisieUniverse.Presentatie.Sheets.Count > 0;
             }
 
             // Alle controles die blokkeren, kunnen aan de hand van het bovenstaande aan/uit.
-            this.opslaanAlsToolsStripMenuItem.Enabled = geenPresentatie;        // De Opslaan als knop.
-            this.opslaanToolStripMenuItem.Enabled = geenPresentatie;            // De opslaan knop.
-            this.schrijfNaarHTML.Enabled = geenPresentatie;                     // De schrijf-naar-HTML knop
-            this.startLichtkrantToolStripMenuItem.Enabled = geenPresentatie;    // De start Lichtkrant knop.
-            this.startVoorstellingToolBarIcon.Enabled = geenPresentatie;        // De start Lichtkrant knop in de toolstrip.
-            this.sluitenToolStripMenuItem.Enabled = geenPresentatie;            // De sluit knop.
-            this.presentatieComprimeren.Enabled = geenPresentatie;              // Comprimeerknop.
+            this.opslaanAlsToolsStripMenuItem.Enabled = presentatieMetSheets;        // De Opslaan als knop.
+            this.opslaanToolStripMenuItem.Enabled = presentatieMetSheets;            // De opslaan knop.
+            this.schrijfNaarHTML.Enabled = presentatieMetSheets;                     // De schrijf-naar-HTML knop
+            this.startLichtkrantToolStripMenuItem.Enabled = presentatieMetSheets;    // De start Lichtkrant knop.
+            this.startVoorstellingToolBarIcon.Enabled = presentatieMetSheets;        // De start Lichtkrant knop in de toolstrip.
+            this.sluitenToolStripMenuItem.Enabled = presentatieMetSheets;            // De sluit knop.
+            this.presentatieComprimeren.Enabled = presentatieMetSheets;              // Comprimeerknop.
 
             // importeerWijzigingsverdeling mag altijd.
             this.importeerWijzigingenToolStripMenuItem.Enabled = true;
@@ -258,12 +258,12 @@ namespace WindowsApplication1
             // The chosen image always lands in the program folder as achtergrond.png, replacing
             // any earlier one, and opslaan later copies it next to each saved presentation. This
             // needs write access to the program folder.
-            string hollandscheLocatie = Application.StartupPath + "/achtergrond.png";
+            string doelLocatie = Application.StartupPath + "/achtergrond.png";
 
             try
             {
                 // Kopieer het bestand naar de juiste plek.
-                System.IO.File.Copy(bestandsLocatie, hollandscheLocatie, true);
+                System.IO.File.Copy(bestandsLocatie, doelLocatie, true);
             }
             catch (Exception)
             {
@@ -841,9 +841,9 @@ namespace WindowsApplication1
         /// <param name="e">De Eventargs van deze methode.</param>
         private void importeerOpmerkingen(object sender, EventArgs e)
         {
-            Presentation laVie = this.provisieUniverse.Presentatie;
+            Presentation huidigePresentatie = this.provisieUniverse.Presentatie;
             // Remarks are only imported into an open presentation that has at least one sheet.
-            if (laVie == null || laVie.Sheets.Count == 0)
+            if (huidigePresentatie == null || huidigePresentatie.Sheets.Count == 0)
             {
                 return;
             }
@@ -886,7 +886,7 @@ namespace WindowsApplication1
             for (int i = 0; i < opmerkingenBron.Sheets.Count; i++ )
             {
                 Sheet deBron = opmerkingenBron.Sheets[i];
-                Sheet deAndere = laVie.vindSheetMetNaam(deBron.Header);
+                Sheet deAndere = huidigePresentatie.vindSheetMetNaam(deBron.Header);
                 // Source sheets are matched by their header against the names of the current
                 // sheets. When there is no match, or the match has no rows, only source sheets
                 // without rows are taken over, appended at the end, and source sheets with rows
@@ -898,7 +898,7 @@ namespace WindowsApplication1
                     {
                         continue;
                     }
-                    laVie.Sheets.Add(deBron);
+                    huidigePresentatie.Sheets.Add(deBron);
                 }
                 else
                 {
@@ -911,12 +911,12 @@ namespace WindowsApplication1
             // Stel de presentatie opnieuw in en return.
             this.provisieUniverse.Presentatie.setDirty();
             this.updateDeInterface();
-            if (laVie.Sheets.Count == 0)
+            if (huidigePresentatie.Sheets.Count == 0)
             {
                 return;
             }
             this.sheetControlPanel.UpdateDeContainer();
-            this.sheetPreview.ChangeSheetToPreview(laVie.Sheets[0]);            
+            this.sheetPreview.ChangeSheetToPreview(huidigePresentatie.Sheets[0]);            
         }
         
         /// <summary>
@@ -1340,18 +1340,18 @@ namespace WindowsApplication1
                 string bestandsLocatie = Application.StartupPath + "/achtergrond.png";
                 if (System.IO.File.Exists(bestandsLocatie))
                 {
-                    string hollandscheLocatie = this.provisieUniverse.Presentatie.Locatie;
+                    string doelLocatie = this.provisieUniverse.Presentatie.Locatie;
                     // The background is copied next to the saved file, overwriting any file of
                     // that name: "les\rooster.xml" gives "les/achtergrond.png". Backslashes become
                     // slashes first, so LastIndexOf finds the folder in either form.
-                    hollandscheLocatie = hollandscheLocatie.Replace('\\', '/');
-                    hollandscheLocatie = hollandscheLocatie.Substring(0, hollandscheLocatie.LastIndexOf('/'));
-                    hollandscheLocatie +=  "/achtergrond.png";
+                    doelLocatie = doelLocatie.Replace('\\', '/');
+                    doelLocatie = doelLocatie.Substring(0, doelLocatie.LastIndexOf('/'));
+                    doelLocatie +=  "/achtergrond.png";
 
                     try
                     {
                         // Kopieer het bestand naar de juiste plek.
-                        System.IO.File.Copy(bestandsLocatie, hollandscheLocatie, true);
+                        System.IO.File.Copy(bestandsLocatie, doelLocatie, true);
                     }
                     catch (Exception)
                     {
@@ -1490,10 +1490,10 @@ namespace WindowsApplication1
         /// </summary>
         private void serverZoeken()
         {
-            LClient plus = new LClient();
+            LClient client = new LClient();
 
             // Connect naar de loopback.
-            int status = plus.ListenThenMakeMyConnection(IPAddress.Parse("127.0.0.1"), plus.MyPort);
+            int status = client.ListenThenMakeMyConnection(IPAddress.Parse("127.0.0.1"), client.MyPort);
 
             // Meld of er een succesvolle connectie is gemaakt.
             if (status == 511)
@@ -1506,7 +1506,7 @@ namespace WindowsApplication1
             }
 
             // Sluit de connectie.
-            plus.closeMyConnection();
+            client.closeMyConnection();
         }
 
         /// <summary>
@@ -1528,10 +1528,10 @@ namespace WindowsApplication1
         /// </summary>
         private void clientsVinden()
         {
-            LServer plus = new LServer();
+            LServer server = new LServer();
 
             // Connect naar de loopback.
-            int status = plus.openMyConnection(IPAddress.Parse("127.0.0.1"), plus.MyPort);
+            int status = server.openMyConnection(IPAddress.Parse("127.0.0.1"), server.MyPort);
 
             // Meld of er een succesvolle connectie is gemaakt.
             if (status == 511)
@@ -1544,7 +1544,7 @@ namespace WindowsApplication1
             }
 
             // Sluit de connectie.
-            plus.closeMyConnection();
+            server.closeMyConnection();
         }
         #endregion        
 

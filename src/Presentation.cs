@@ -277,20 +277,20 @@ namespace WindowsApplication1
                                             {
                                                 foreach (XmlNode n4 in n3)
                                                {
-                                                    String sleutelwoor = n4.InnerText;
+                                                    String sleutelwoord = n4.InnerText;
 
                                                     //Event DOC naar docenten converteren:
-                                                    if (sleutelwoor.ToLower() == "doc")
+                                                    if (sleutelwoord.ToLower() == "doc")
                                                     {
-                                                        sleutelwoor = "Docenten";
+                                                        sleutelwoord = "Docenten";
                                                     }
-                                                    if (sleutelwoor.ToLower() == "docent")
+                                                    if (sleutelwoord.ToLower() == "docent")
                                                     {
-                                                        sleutelwoor = "Docenten";
+                                                        sleutelwoord = "Docenten";
                                                     }
 
                                                     //Voeg het sleutelwoord toe.
-                                                    docentSheetNamen.Add(sleutelwoor);                                                    
+                                                    docentSheetNamen.Add(sleutelwoord);                                                    
                                                 }
                                             }
                                         }
@@ -725,17 +725,17 @@ namespace WindowsApplication1
             // case-sensitive.
             for (int index = 0; index < this.sheets.Count; index++)
             {
-                Boolean wordLaten = false;
+                Boolean isDocentenSheet = false;
                 if (Sheets[index].Naam == "Docenten")
                 {
-                    wordLaten = true;
+                    isDocentenSheet = true;
                 }
                 if (Sheets[index].Naam == "DOC")
                 {
-                    wordLaten = true;
+                    isDocentenSheet = true;
                 }
                 
-                if (wordLaten) 
+                if (isDocentenSheet) 
                 {
                     Sheets.RemoveAt(index);
                     return;

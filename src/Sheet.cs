@@ -187,19 +187,19 @@ namespace WindowsApplication1
         {
             for (int i = 0; i < MijnRegels.Count; i++)
             {
-                RoosterWijziging type = MijnRegels[i];
-                if (type.Groep.Content != r.Groep.Content)
+                RoosterWijziging regel = MijnRegels[i];
+                if (regel.Groep.Content != r.Groep.Content)
                     continue;
-                if (type.Vak.Content != r.Vak.Content)
+                if (regel.Vak.Content != r.Vak.Content)
                     continue;
-                if (type.Docent.Content != r.Docent.Content)
+                if (regel.Docent.Content != r.Docent.Content)
                     continue;
-                if (type.Lokaal.Content != r.Lokaal.Content)
+                if (regel.Lokaal.Content != r.Lokaal.Content)
                     continue;
-                if (type.Uur.Content != r.Uur.Content)
+                if (regel.Uur.Content != r.Uur.Content)
                     continue;
 
-                return type;
+                return regel;
             }
             return null;
         }

@@ -45,18 +45,18 @@ namespace WindowsApplication1
 
             Graphics g = e.Graphics;
             int breedte_lijn = 1;
-            Pen bleit = new Pen(Color.Black, breedte_lijn);
-            Pen donker = new Pen(Color.Black, 2);
+            Pen dunnePen = new Pen(Color.Black, breedte_lijn);
+            Pen dikkePen = new Pen(Color.Black, 2);
             SolidBrush brush = new SolidBrush(Color.Black);
 
 
             // Thin black top and left edges plus thicker bottom and right edges, drawn 5 pixels in
             // from the far sides, give the thumbnail a raised look.
-            g.DrawLine(bleit, new Point(0, 0), new Point(this.Width - 6, 0));
-            g.DrawLine(bleit, new Point(0, 1), new Point(0, this.Height - 6));
+            g.DrawLine(dunnePen, new Point(0, 0), new Point(this.Width - 6, 0));
+            g.DrawLine(dunnePen, new Point(0, 1), new Point(0, this.Height - 6));
 
-            g.DrawLine(donker, new Point(1, this.Height - 5), new Point(this.Width - 5, this.Height - 5));
-            g.DrawLine(donker, new Point(this.Width - 5, 1), new Point(this.Width - 5, this.Height - 5));
+            g.DrawLine(dikkePen, new Point(1, this.Height - 5), new Point(this.Width - 5, this.Height - 5));
+            g.DrawLine(dikkePen, new Point(this.Width - 5, 1), new Point(this.Width - 5, this.Height - 5));
 
             // With no active sheet (-1) every thumbnail is grey; only the thumbnail whose
             // Index_sheet equals active_sheet is filled white.
@@ -83,18 +83,18 @@ namespace WindowsApplication1
             }
             // Four fixed lines suggest text on a page; the last ends 40 pixels short to look like
             // a shorter closing line.
-            g.DrawLine(bleit, new Point(10, 25), new Point(this.Width - breedte_lijn - 11, 25));
-            g.DrawLine(bleit, new Point(10, 32), new Point(this.Width - breedte_lijn - 11, 32));
-            g.DrawLine(bleit, new Point(10, 39), new Point(this.Width - breedte_lijn - 11, 39));
-            g.DrawLine(bleit, new Point(10, 46), new Point(this.Width - breedte_lijn - 51, 46));
+            g.DrawLine(dunnePen, new Point(10, 25), new Point(this.Width - breedte_lijn - 11, 25));
+            g.DrawLine(dunnePen, new Point(10, 32), new Point(this.Width - breedte_lijn - 11, 32));
+            g.DrawLine(dunnePen, new Point(10, 39), new Point(this.Width - breedte_lijn - 11, 39));
+            g.DrawLine(dunnePen, new Point(10, 46), new Point(this.Width - breedte_lijn - 51, 46));
 
             brush.Color = Color.Black;
             Font f = new Font("Arial",10);
             g.DrawString(inhoud,f , brush, new Point(5, 5));
             f.Dispose();
             brush.Dispose();
-            donker.Dispose();
-            bleit.Dispose();
+            dikkePen.Dispose();
+            dunnePen.Dispose();
 
 
 

@@ -27,7 +27,7 @@ namespace WindowsApplication1
         }
 
         public Sheet sheetToPreview;
-        private PresentatieEigenschappen presentatieEigenschapen;
+        private PresentatieEigenschappen presentatieEigenschappen;
         
         public SheetPreview(provisieUniverse pU,Sheet s)
         {
@@ -48,7 +48,7 @@ namespace WindowsApplication1
         public void SetLayoutVariables(PresentatieEigenschappen p)
         {
             
-            this.presentatieEigenschapen = p;
+            this.presentatieEigenschappen = p;
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace WindowsApplication1
 
         /// <summary>
         /// SetLayoutVariables must have been called before a sheet is set, since
-        /// presentatieEigenschapen is dereferenced here whenever sheetToPreview is non-null.
+        /// presentatieEigenschappen is dereferenced here whenever sheetToPreview is non-null.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -81,9 +81,9 @@ namespace WindowsApplication1
             Rectangle rec = new Rectangle(0, 0, this.Size.Width, this.Size.Height);
             Brush br = Brushes.LightGray;
             
-            if (sheetToPreview != null && presentatieEigenschapen.Back_brush!=null)
+            if (sheetToPreview != null && presentatieEigenschappen.Back_brush!=null)
             {
-                br = presentatieEigenschapen.Back_brush;
+                br = presentatieEigenschappen.Back_brush;
             }
            
             gr.FillRectangle(br, rec);
@@ -95,8 +95,8 @@ namespace WindowsApplication1
             }
 
             
-            int ontwerpbreedte = presentatieEigenschapen.Ontwerpbreedte;
-            int ontwerphoogte = presentatieEigenschapen.Ontwerphoogte;
+            int ontwerpbreedte = presentatieEigenschappen.Ontwerpbreedte;
+            int ontwerphoogte = presentatieEigenschappen.Ontwerphoogte;
 
 
             double factor_breedte = 1;
@@ -113,29 +113,29 @@ namespace WindowsApplication1
 
             // Font sizes follow the height factor only, so text keeps its proportion to the
             // vertical layout even when the width is stretched differently.
-            double fontsize= presentatieEigenschapen.FontsizeText * factor_hoogte;
-            double headersize=presentatieEigenschapen.FontsizeHeader*factor_hoogte;
+            double fontsize= presentatieEigenschappen.FontsizeText * factor_hoogte;
+            double headersize=presentatieEigenschappen.FontsizeHeader*factor_hoogte;
             
             
-            double linkermarge=presentatieEigenschapen.Linkermarge*factor_breedte;
-            double rechtermarge = presentatieEigenschapen.Rechtermarge * factor_breedte;
+            double linkermarge=presentatieEigenschappen.Linkermarge*factor_breedte;
+            double rechtermarge = presentatieEigenschappen.Rechtermarge * factor_breedte;
 
             // A blank line is 30 design units, scaled with the height like the other vertical
             // measures.
             double lege_regel = 30 * factor_hoogte;
 
-            double topmarge = presentatieEigenschapen.Topmarge*factor_hoogte;
-            double ondermarge = presentatieEigenschapen.Ondermarge*factor_hoogte;
+            double topmarge = presentatieEigenschappen.Topmarge*factor_hoogte;
+            double ondermarge = presentatieEigenschappen.Ondermarge*factor_hoogte;
 
             double max_breedte_string = this.Width - linkermarge - rechtermarge;
 
-            Brush font_brush=presentatieEigenschapen.Font_brush;
-            string naam = presentatieEigenschapen.Fontnaam;
+            Brush font_brush=presentatieEigenschappen.Font_brush;
+            string naam = presentatieEigenschappen.Fontnaam;
 
             
             Font header_font = new Font(naam, (float)headersize, FontStyle.Bold);
             Font f = new Font(naam, (float)fontsize, FontStyle.Regular);
-            Font fi = new Font(naam, (float)fontsize, FontStyle.Regular);
+            Font opmerkingen_font = new Font(naam, (float)fontsize, FontStyle.Regular);
             Font fb = new Font(naam, (float)fontsize, FontStyle.Bold);
 
             tekenAchtergrond(gr);
@@ -191,7 +191,7 @@ namespace WindowsApplication1
                 // weight / sum. For weights 1,2,1,1,1 and 600 pixels available, the second column
                 // is 200 wide.
                 List<int> kolomBreedtes = pU.Eigenschappen.getKolomBreedtesInList();
-                List<double> xPositiesKolommen = new List<double>(5);
+                List<double> pixelBreedtesKolommen = new List<double>(5);
                 
                 int somKolomBreedtes = 0;
                 for (int i = 0; i < kolomBreedtes.Count; i++)
@@ -215,9 +215,8 @@ namespace WindowsApplication1
                     Point p = new Point((int)x,(int)yOffsetMijnRegels);
                     double breedte = max_breedte_string / somKolomBreedtes * kolomBreedtes[i];
 
-                    // This list holds the widths of the columns, not their x positions;
-                    // tekenEenRegel adds them up itself.
-                    xPositiesKolommen.Add(breedte);
+                    // tekenEenRegel adds the widths up to find each column's x position.
+                    pixelBreedtesKolommen.Add(breedte);
                     x += breedte;
                     // Only the last header's height is kept, not the tallest one.
                     headerMaxHeight = (int)gr.MeasureString(stringsTeTekenen[i], fb, (int)breedte).Height;
@@ -233,7 +232,7 @@ namespace WindowsApplication1
                     RoosterWijziging r = sheetToPreview.MijnRegels[i];
                     // Even rows (0, 2, 4...) get the zebra background.
                     bool zebra=((i % 2) == 0);
-                    this.tekenEenRegel(r,gr,xPositiesKolommen,linkermarge,ref yOffsetMijnRegels,f,zebra,font_brush);
+                    this.tekenEenRegel(r,gr,pixelBreedtesKolommen,linkermarge,ref yOffsetMijnRegels,f,zebra,font_brush);
 
                     
                 }
@@ -255,12 +254,12 @@ namespace WindowsApplication1
                 int hoogte = this.Size.Height - (int)yOffsetMijnRegels - (int)ondermarge;
                 Size s = new Size(breedte, hoogte);
                 Rectangle r = new Rectangle(pOpmerking, s);
-                gr.DrawString(opmerkingen, fi, font_brush, r);
+                gr.DrawString(opmerkingen, opmerkingen_font, font_brush, r);
             }
 
             header_font.Dispose();
             f.Dispose();
-            fi.Dispose();
+            opmerkingen_font.Dispose();
             fb.Dispose();
             gr.Dispose();
 
@@ -275,7 +274,7 @@ namespace WindowsApplication1
         private void tekenAchtergrond(Graphics g)
         {
 
-            string plaatje = presentatieEigenschapen.Achtergrondplaatje;
+            string plaatje = presentatieEigenschappen.Achtergrondplaatje;
             if (!File.Exists(plaatje))
             {
                 plaatje = Application.StartupPath + "/achtergrond.png";
@@ -358,7 +357,7 @@ namespace WindowsApplication1
 
                 // The stripe covers the row plus its comment so both read as one entry.
                 Rectangle rRegel = new Rectangle((int)x, (int)(y), totalX, (int)heightItem+max_commentaar_height);
-                g.FillRectangle(presentatieEigenschapen.Zebra_brush, rRegel);
+                g.FillRectangle(presentatieEigenschappen.Zebra_brush, rRegel);
             }
 
             // Checked in order, so a lesson that is both cancelled and new is drawn green.

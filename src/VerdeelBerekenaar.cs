@@ -86,7 +86,7 @@ namespace WindowsApplication1
             // The new first sheet gets index deSheets.Count, so this number is both the start
             // index and the current sheet index.
             int start_aantal_sheets = deSheets.Count;
-            int huidig_aantal_sheets = deSheets.Count;
+            int huidige_sheet_index = deSheets.Count;
 
             deSheets.Add(new Sheet(titel, header, datum));
 
@@ -99,17 +99,17 @@ namespace WindowsApplication1
                 if (aanvullende_hoogte + hoogte > wijzigingen_eind_hoogte)
                 {
                     deSheets.Add(new Sheet(titel, header, datum));
-                    huidig_aantal_sheets++;
+                    huidige_sheet_index++;
                     aanvullende_hoogte = wijzigingen_start_hoogte;
                 }
-                deSheets[huidig_aantal_sheets].MijnRegels.Add(wijziging);
+                deSheets[huidige_sheet_index].MijnRegels.Add(wijziging);
                 aanvullende_hoogte += hoogte;
 
             }
             // Remarks all go on the last sheet and their height is not counted.
             for (int i = 0; i < de_wijzigingen.MijnOpmerkingen.Count; i++)
             {
-                deSheets[huidig_aantal_sheets].Opmerkingen.Add(de_wijzigingen.MijnOpmerkingen[i]);
+                deSheets[huidige_sheet_index].Opmerkingen.Add(de_wijzigingen.MijnOpmerkingen[i]);
             }
             int nieuwe_sheets = deSheets.Count - start_aantal_sheets;
             // Numbering is added only when this call made more than one sheet, e.g. "(1 / 3)" to

@@ -16,7 +16,7 @@ namespace WindowsApplication1
         private Button OKknop;
         private Button annuleerKnop;
         private Label uitleg;
-        private DataGridViewTextBoxColumn IPAdres;
+        private DataGridViewTextBoxColumn NaamMonitor;
         private DataGridViewTextBoxColumn Sleutelwoorden;
 
         public monitorVerdeler(string verdeling)
@@ -43,22 +43,20 @@ namespace WindowsApplication1
                 {
                     object cel1 = dataGridView1.Rows[i].Cells[0].Value;
                     object cel2 = dataGridView1.Rows[i].Cells[1].Value;
-                    string s1 = cel1 != null ? cel1.ToString() : "";
-                    string s2 = cel2 != null ? cel2.ToString() : "";
-                    string s = s1;
-                    string imb = s2;
+                    string s = cel1 != null ? cel1.ToString() : "";
+                    string woorden = cel2 != null ? cel2.ToString() : "";
                     // Each Replace pass is non-overlapping (",,," becomes ",,"), so each loops
                     // until none remain. "a , b,,c" becomes "a,b,c", then "a|b|c".
-                    while (imb.Contains(", "))
-                        imb = imb.Replace(", ", ",");
-                    while (imb.Contains(" ,"))
-                        imb = imb.Replace(" ,", ",");
-                    while (imb.Contains(",,"))
-                        imb = imb.Replace(",,", ",");
-                    imb = imb.Replace(',', '|');
+                    while (woorden.Contains(", "))
+                        woorden = woorden.Replace(", ", ",");
+                    while (woorden.Contains(" ,"))
+                        woorden = woorden.Replace(" ,", ",");
+                    while (woorden.Contains(",,"))
+                        woorden = woorden.Replace(",,", ",");
+                    woorden = woorden.Replace(',', '|');
                     // The name and keywords share the '|' separator, so the name is always the
                     // first field: "M1|a|b|c".
-                    s += "|" + imb;
+                    s += "|" + woorden;
                     // Uses the same bound as the loop, so "#REGEL#" goes only between rows, never
                     // after the last.
                     if (i + 1 < dataGridView1.Rows.Count - 1)
@@ -92,7 +90,7 @@ namespace WindowsApplication1
         private void InitializeComponent()
         {
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
-            this.IPAdres = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.NaamMonitor = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Sleutelwoorden = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.OKknop = new System.Windows.Forms.Button();
             this.annuleerKnop = new System.Windows.Forms.Button();
@@ -108,7 +106,7 @@ namespace WindowsApplication1
             this.dataGridView1.BackgroundColor = System.Drawing.Color.SeaShell;
             this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.IPAdres,
+            this.NaamMonitor,
             this.Sleutelwoorden});
             this.dataGridView1.Location = new System.Drawing.Point(13, 66);
             this.dataGridView1.Name = "dataGridView1";
@@ -129,10 +127,10 @@ namespace WindowsApplication1
                 }
             }
             // 
-            // IPAdres
+            // NaamMonitor
             // 
-            this.IPAdres.HeaderText = "Naam Monitor";
-            this.IPAdres.Name = "Naam Monitor";
+            this.NaamMonitor.HeaderText = "Naam Monitor";
+            this.NaamMonitor.Name = "Naam Monitor";
             // 
             // Sleutelwoorden
             // 

@@ -45,28 +45,28 @@ namespace WindowsApplication1
             {
                 provisieUniverse tempUniverse = new provisieUniverse();
                 //open het document
-                XmlDocument doomiXML = new XmlDocument();
+                XmlDocument presentatieXML = new XmlDocument();
                 try
                 {
-                    doomiXML.Load(this.locatieBestand);
+                    presentatieXML.Load(this.locatieBestand);
                 }
                 catch (Exception e) when (e is XmlException || e is IOException)
                 {
                     // A file that is still being written is read again at the next tick.
                     return;
                 }
-                tempUniverse.Presentatie = new Presentation(doomiXML, this.eig, false);
+                tempUniverse.Presentatie = new Presentation(presentatieXML, this.eig, false);
                 tempUniverse.Eigenschappen = this.eig;
                 tempUniverse.Presentatie.PresentatieEigenschappen = new PresentatieEigenschappen(tempUniverse.Eigenschappen);
                 // A file without sheets is ignored and reloaded on the next tick.
                 if (tempUniverse.Presentatie.Sheets.Count != 0)
                 {
-                    FullscreenForm newEntry = new FullscreenForm(tempUniverse, this.locatieBestand);
+                    FullscreenForm voorstelling = new FullscreenForm(tempUniverse, this.locatieBestand);
                     // Stop before ShowDialog, because ticks keep firing inside the modal loop and
                     // would open more screens.
                     timer.Stop();
-                    newEntry.ShowDialog();
-                    newEntry.Dispose();
+                    voorstelling.ShowDialog();
+                    voorstelling.Dispose();
                     // The wait window closes only after the full screen form is closed.
                     this.Close();
                 }
