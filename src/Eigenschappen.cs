@@ -320,14 +320,13 @@ namespace WindowsApplication1
 		//haal de presentatiemodus op als string
 		private string getPresentatieModusAlsString()
 		{
-			return (getWaardeOfDefault("PRESENTATIEMODUS", "UIT"));
+			return getWaardeOfDefault("PRESENTATIEMODUS", "UIT");
 		}
 
 		//haal de presentatielocatie op
 		public string getPresentatieLocatie()
 		{
-			string s = getWaardeOfDefault("PRESENTATIELOCATIE", "");
-			return s;
+			return getWaardeOfDefault("PRESENTATIELOCATIE", "");
 		}
 
 		//haal welk scherm Provisie moet gebruiken om te presenteren

@@ -39,7 +39,7 @@ namespace WindowsApplication1
             this.margeLinks = this.getal("Linkermarge", e.getMargeLinks(), 0, 1000);
             string[] kolommen = { "groep", "vak", "uur", "docent", "lokaal" };
             List<int> breedtes = e.getKolomBreedtesInList();
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < this.kolomBreedtes.Length; i++)
             {
                 this.kolomBreedtes[i] = this.getal("Kolombreedte " + kolommen[i], breedtes[i].ToString(), 0, 100);
             }

@@ -79,11 +79,11 @@ namespace WindowsApplication1
                 myStream.Write(myBuffer, 0, myBuffer.Length);
                 return true;
             }
-            catch (System.ArgumentNullException anex)
+            catch (System.ArgumentNullException)
             {
                 return false;
             }
-            catch(IOException ioex)
+            catch(IOException)
             {
                 return false;
             }

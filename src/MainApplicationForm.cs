@@ -938,9 +938,6 @@ namespace WindowsApplication1
                 return;
             }
 
-            // Krijg een referentie aan het <![CDATA[<]]>c>Graphics<![CDATA[</]]>c> object van de weergave 
-            Graphics graphics = this.CreateGraphics();
-
             // Hieronder verschijnen de nieuwe geoptimaliseerde sheets.
             List<Sheet> geoptimaliseerdePresentatie = new List<Sheet>(0); 
 
@@ -1016,8 +1013,6 @@ namespace WindowsApplication1
                     huidigeOptimalisatie.MijnOpmerkingen.Clear();
                 }
             }
-
-            graphics.Dispose();
 
             // Zet alle variabelen op de juiste plek.
             this.provisieUniverse.Presentatie.Sheets = geoptimaliseerdePresentatie;

@@ -162,7 +162,7 @@ namespace WindowsApplication1
 
                                         if (n2.LocalName == "FONTKLEURSLIDES")
                                         {
-                                            this.presentatieEigenschappen.Fontkleur = (n2.InnerText);
+                                            this.presentatieEigenschappen.Fontkleur = n2.InnerText;
                                         }
                                     }
                                 }
@@ -311,10 +311,7 @@ namespace WindowsApplication1
             // active-sheet logic.
             if (this.Sheets == null)
             {
-                IFormatProvider provider = CultureInfo.CreateSpecificCulture("nl-NL");
-                DateTime newDateTime = DateTime.Now;
-
-                Sheet defaultSheet = new Sheet("Opmerking", "[Nieuwe Opmerking]", newDateTime);
+                Sheet defaultSheet = new Sheet("Opmerking", "[Nieuwe Opmerking]", DateTime.Now);
 
                 List<Sheet> ls = new List<Sheet>(1);
                 ls.Add(defaultSheet);
@@ -441,10 +438,9 @@ namespace WindowsApplication1
         public bool toXML(provisieUniverse u)
         {
             //Maak een writer aan.
-            XmlTextWriter writer = null;
             // The file at Locatie is created or overwritten as soon as the writer is constructed.
             // A null encoding makes the writer use UTF-8.
-            writer = new XmlTextWriter(this.Locatie, null);
+            XmlTextWriter writer = new XmlTextWriter(this.Locatie, null);
 
             //De writer gaat de code met indents schrijven.
             writer.Formatting = Formatting.Indented;

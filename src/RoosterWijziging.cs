@@ -54,7 +54,7 @@ namespace WindowsApplication1
             uur = new WijzigingsRegelElement(rta.getEenKolom("uur"));
             docent = new WijzigingsRegelElement(rta.getEenKolom("docent"));
             lokaal = new WijzigingsRegelElement(rta.getEenKolom("lokaal"));
-            Docent_sorteer_waarde = (rta.getDocentSorteerWaarde());
+            Docent_sorteer_waarde = rta.getDocentSorteerWaarde();
             mijnCommentaar = new WijzigingsRegelComment(rta.Opmerking, 0);
             marked = false;
         }
@@ -78,7 +78,7 @@ namespace WindowsApplication1
             uur = new WijzigingsRegelElement(u);
             docent = new WijzigingsRegelElement(d);
             lokaal = new WijzigingsRegelElement(l);
-            Docent_sorteer_waarde = ("");
+            Docent_sorteer_waarde = "";
             mijnCommentaar = null;
             marked = false;
         }

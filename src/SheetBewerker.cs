@@ -32,8 +32,7 @@ namespace WindowsApplication1
                 {
                     Object value = roosterwijzigingenGrid.Rows[i].Cells[j].Value;
                     // An empty cell becomes "", so every change always gets five strings.
-                    string mijnString = (value == null) ? "" : value.ToString();
-                    delen.Add(mijnString);
+                    delen.Add((value == null) ? "" : value.ToString());
                 }
                 Object opmerking = roosterwijzigingenGrid.Rows[i].Cells[5].Value;
                 WijzigingsRegelComment commentaar = null;

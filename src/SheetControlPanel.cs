@@ -137,8 +137,7 @@ namespace WindowsApplication1
        {
            
             SheetControl theControl=(SheetControl)o;
-            int index_sele=theControl.Index_sheet;
-            this.index_Selected = index_sele;
+            this.index_Selected = theControl.Index_sheet;
             Presentation.active_sheet = theControl.Index_sheet;
             //put new sheet in the sheetpreview
 

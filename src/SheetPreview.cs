@@ -283,10 +283,8 @@ namespace WindowsApplication1
             if (File.Exists(plaatje))
             {
                 Image img = Image.FromFile(plaatje);
-                int schermbreedte = Screen.PrimaryScreen.Bounds.Width;
                 int schermhoogte = Screen.PrimaryScreen.Bounds.Height;
 
-                double factorbreed = (double)this.Width / schermbreedte;
                 double factorhoog = (double)this.Height / schermhoogte;
 
                 // Both image sides use the height factor, relative to the primary screen, so the
@@ -356,7 +354,7 @@ namespace WindowsApplication1
                 }
 
                 // The stripe covers the row plus its comment so both read as one entry.
-                Rectangle rRegel = new Rectangle((int)x, (int)(y), totalX, (int)heightItem+max_commentaar_height);
+                Rectangle rRegel = new Rectangle((int)x, (int)y, totalX, (int)heightItem+max_commentaar_height);
                 g.FillRectangle(presentatieEigenschappen.Zebra_brush, rRegel);
             }
 

@@ -63,7 +63,7 @@ namespace WindowsApplication1
             if (m1.CompareTo(m2) < 0)
             {
                 //breedte percentage
-                int breedte = (int)((double)current / (double)goal * Width);
+                int breedte = (int)((double)current / goal * Width);
 
                 g.FillRectangle(gray, new Rectangle(new Point(0, 1), new Size(breedte, Height - 1)));
             }
