@@ -549,11 +549,11 @@ namespace WindowsApplication1
 			List<int> breedtes = new List<int>(5);
 				
 			string s = this.getKolomBreedtesInString();
-			char[] tab = { '|' };
+			char[] scheidingsteken = { '|' };
 
 			// Reads at most five parts; example: "20|15" gives 20, 15, 10, 10, 10, and a sixth
 			// part is ignored. A part that is not a number gets width 10 as well.
-			string[] delen = s.Split(tab);
+			string[] delen = s.Split(scheidingsteken);
 			int breedte;
 			for (int x = 0; x < delen.Length && x < 5; x++)
 				breedtes.Add(Int32.TryParse(delen[x], out breedte) ? breedte : 10);

@@ -828,9 +828,9 @@ namespace WindowsApplication1
 
             // The dialog's split is taken over whichever button closed the dialog, and it is
             // written straight to the properties file.
-            this.provisieUniverse.MonitorVerdeling = monitorVerd.ipVerdeling;
+            this.provisieUniverse.MonitorVerdeling = monitorVerd.monitorVerdeling;
 
-            this.provisieUniverse.Eigenschappen.setMonitorVerdeling(monitorVerd.ipVerdeling.onnummerDeIPAdressenNaarEenString(false));
+            this.provisieUniverse.Eigenschappen.setMonitorVerdeling(monitorVerd.monitorVerdeling.onnummerDeMonitorsNaarEenString(false));
             this.provisieUniverse.Eigenschappen.schrijfEigenschappenWegNaarBestand();
         }
 

@@ -10,10 +10,10 @@ namespace WindowsApplication1
         public MonitorVerdeelMatrix()
         { }
 
-        public MonitorVerdeelMatrix(string [] adressen, string[][] sleutelwoorden)
+        public MonitorVerdeelMatrix(string [] namen, string[][] sleutelwoorden)
         {
             this.sleutelwoorden = sleutelwoorden;
-            this.namen = adressen;
+            this.namen = namen;
         }
 
         public MonitorVerdeelMatrix(string enkeleRegel)
@@ -67,7 +67,7 @@ namespace WindowsApplication1
         /// Inverse of the single-line constructor when multiline is false; with true it writes
         /// tab-separated fields and newline-separated rows instead.
         /// </summary>
-        public string onnummerDeIPAdressenNaarEenString(bool multiline)
+        public string onnummerDeMonitorsNaarEenString(bool multiline)
         {
             string delimiter="|";
             string linebreak = "#REGEL#";

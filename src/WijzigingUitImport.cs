@@ -424,7 +424,7 @@ namespace WindowsApplication1
                 // count as a change.
                 for (int i = 0; i < Docenten_n.Count; i++)
                 {
-                    if (Docenten_n[i].ToString() != Docenten_o[i].ToString()) r = true; ;
+                    if (Docenten_n[i].ToString() != Docenten_o[i].ToString()) r = true;
                 }
             }
 
@@ -523,7 +523,7 @@ namespace WindowsApplication1
             if (NoDocenten && NoVakken && NoUren && NoLokalen && NoGroepen)
                 return true;
             else
-                return false; ;
+                return false;
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace WindowsApplication1
     public class monitorVerdeler : Form
     {
         public string voorOnnummering;
-        public MonitorVerdeelMatrix ipVerdeling;
+        public MonitorVerdeelMatrix monitorVerdeling;
 
         private IContainer components;
         private DataGridView dataGridView1;
@@ -22,8 +22,8 @@ namespace WindowsApplication1
         public monitorVerdeler(string verdeling)
         {
             voorOnnummering = verdeling;
-            // Must come before InitializeComponent, which fills the grid rows from ipVerdeling.
-            ipVerdeling = new MonitorVerdeelMatrix(verdeling);
+            // Must come before InitializeComponent, which fills the grid rows from monitorVerdeling.
+            monitorVerdeling = new MonitorVerdeelMatrix(verdeling);
             InitializeComponent();
         }
 
@@ -73,7 +73,7 @@ namespace WindowsApplication1
             if (errorCode == false)
             {
                 voorOnnummering = verdeling;
-                ipVerdeling = new MonitorVerdeelMatrix(verdeling);
+                monitorVerdeling = new MonitorVerdeelMatrix(verdeling);
             }
             this.Close();
         }
@@ -112,18 +112,18 @@ namespace WindowsApplication1
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.Size = new System.Drawing.Size(411, 261);
             this.dataGridView1.TabIndex = 0;
-            if (ipVerdeling.Namen != null)
+            if (monitorVerdeling.Namen != null)
             {
-                for (int i = 0; i < ipVerdeling.Namen.Length; i++)
+                for (int i = 0; i < monitorVerdeling.Namen.Length; i++)
                 {
                     string woorden = null;
-                    for (int j = 0; j < ipVerdeling.Sleutelwoorden[i].Length; j++)
+                    for (int j = 0; j < monitorVerdeling.Sleutelwoorden[i].Length; j++)
                     {
-                        woorden += ipVerdeling.Sleutelwoorden[i][j];
-                        if (j + 1 < ipVerdeling.Sleutelwoorden[i].Length)
+                        woorden += monitorVerdeling.Sleutelwoorden[i][j];
+                        if (j + 1 < monitorVerdeling.Sleutelwoorden[i].Length)
                             woorden += ", ";
                     }
-                    this.dataGridView1.Rows.Add(new object[] { ipVerdeling.Namen[i], woorden });
+                    this.dataGridView1.Rows.Add(new object[] { monitorVerdeling.Namen[i], woorden });
                 }
             }
             // 
